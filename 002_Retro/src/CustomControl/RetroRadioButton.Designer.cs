@@ -1,0 +1,60 @@
+using Retro.Helper;
+
+namespace Retro.CustomControl
+{
+    partial class RetroRadioButton
+    {
+        /// <summary> 
+        /// 必要なデザイナー変数です。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public bool HasChecked { get { return m_bHasChecked; } }
+        public string CheckedButtonName { get { return m_CheckedRCBName; } }
+
+        public bool IsActive
+        {
+            get { return m_bActive; }
+            set
+            {
+                m_bActive = value;
+                StateChange();
+            }
+        }
+        /// <summary> 
+        /// 使用中のリソースをすべてクリーンアップします。
+        /// </summary>
+        /// <param name="disposing">マネージド リソースが破棄される場合 true、破棄されない場合は false です。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナーで生成されたコード
+
+        /// <summary> 
+        /// デザイナー サポートに必要なメソッドです。このメソッドの内容を 
+        /// コード エディターで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // CustomRadioButton
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.Transparent;
+            this.DoubleBuffered = true;
+            this.ForeColor = System.Drawing.Color.White;
+            this.Name = "RetroRadioButton";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
