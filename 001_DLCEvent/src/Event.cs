@@ -2,6 +2,8 @@ using Retro.Data.CustomAttribute;
 using Retro.Data;
 
 
+[module: Retro.Data.CustomAttribute.RetroDll("DLC_Event")]
+
 namespace DLC_Event
 {
     /// <summary>

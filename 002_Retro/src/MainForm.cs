@@ -18,10 +18,8 @@ using Retro.Data.CustomAttribute;
 using Retro.Forms;
 using Retro.GUI;
 using Retro.GUI.Helper;
-using Retro.GUI.Helper.Sprite;
 using Retro.Helper;
 using Retro.CustomControl;
-using Retro.CustomControl.Radiobutton;
 using Retro.CustomControl.Screens;
 using Retro.Managing;
 
@@ -34,11 +32,10 @@ using System.Xml;
 
 using System.Reflection;
 using System.Diagnostics;
-using Retro.GUI.Helper.Extension;
 using System.Runtime.CompilerServices;
 
 
-using tsugiLicensing;
+using cylerelLicensing;
 
 
 #endregion
@@ -237,14 +234,14 @@ namespace Retro
                 oldBits = Win32API.SelectObject(memoryDC, handleBitmap);
 
 
-                blendFunc.BlendOp = Win32API.BLENDOPCONSTANTS.AC_SRC_OVER;
+                blendFunc.BlendOp = Win32API.AC_SRC_OVER;
                 // 255 leaves opacity entirely to the per-pixel alpha of the bitmap.
                 blendFunc.SourceConstantAlpha = 255; //0 - 255
-                blendFunc.AlphaFormat = Win32API.BLENDOPCONSTANTS.AC_SRC_ALPHA;
-                blendFunc.BlendFlags = Win32API.BLENDOPCONSTANTS.AC_SRC_OVER;
+                blendFunc.AlphaFormat = Win32API.AC_SRC_ALPHA;
+                blendFunc.BlendFlags = Win32API.AC_SRC_OVER;
 
 
-                Win32API.UpdateLayeredWindow(Handle, screenDC, ref topLoc, ref bitMapSize, memoryDC, ref srcLoc, 0, ref blendFunc, Win32API.LayeredOption.ULW_ALPHA);
+                Win32API.UpdateLayeredWindow(Handle, screenDC, ref topLoc, ref bitMapSize, memoryDC, ref srcLoc, 0, ref blendFunc, Win32API.ULW_ALPHA);
 
             }
             finally
@@ -590,7 +587,7 @@ namespace Retro
             // and nothing else is set up.
             LicensingResult result = Program.Licensing.ObtainLicense();
 
-            if (result != LicensingResult.OK)
+            if (result != LicensingResult.OKAY)
             {
                 // ライセンスエラー完了後、アプリケーション終了。
                 this.Close();

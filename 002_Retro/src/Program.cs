@@ -13,6 +13,7 @@ using Retro.Helper;
 using Retro.GUI;
 using System.Drawing;
 using Microsoft.VisualBasic.ApplicationServices;
+using tsugiSynth;
 
 namespace Retro
 {

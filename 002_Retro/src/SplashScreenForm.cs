@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Retro.Helper;
+using Cylerel;
 
 namespace Retro
 {

@@ -1,3 +1,5 @@
+[module: Retro.Data.CustomAttribute.RetroDll("DLC_Weapons")]
+
 namespace DLC_Weapons
 {
     using Retro.Data;

@@ -1,6 +1,8 @@
 using Retro.Data;
 using Retro.Data.CustomAttribute;
 
+[module: Retro.Data.CustomAttribute.RetroDll("DLC_Character")]
+
 namespace DLC_Character
 {
     /// <summary>

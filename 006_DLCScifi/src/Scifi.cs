@@ -1,3 +1,5 @@
+[module: Retro.Data.CustomAttribute.RetroDll("DLC_Scifi")]
+
 namespace DLC_Scifi
 {
 	using Retro.Data;

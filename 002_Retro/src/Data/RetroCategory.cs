@@ -1,6 +1,4 @@
-using DSPAudioPlayer;
 using Retro.Data.CustomAttribute;
-using Retro.Device;
 using Retro.Helper;
 using Retro.Properties;
 using System;

@@ -28,7 +28,7 @@ namespace Retro.Helper
         /// </summary>
         public static PrivateFontCollection s_Fonts = GetFontCollection();
 
-        public static Point SizeToPoint(Size source)
+        public static Point SizeToPoint(this Size source)
         {
             return new Point(source.Width, source.Height);
         }
@@ -225,7 +225,7 @@ namespace Retro.Helper
         }
 
         //ボタンを、classのRetroButtonに置き換える(MainForm用)
-        public static void ReplaceRetroButton(Control.ControlCollection cc, MainFormDrawing mainfomDrawing, Dictionary<string, EventHandler> clickEventDic)
+        public static void ReplaceRetroButton(Control.ControlCollection cc, MainFormDrawing mainfomDrawing = null, Dictionary<string, EventHandler> clickEventDic = null)
         {
             //ボタンのリストを作成
             List<Button> buttonList = new List<Button>();

@@ -496,7 +496,7 @@ namespace Retro.Managing
 
 					if ( SelectedCategoryEvent != null )
 					{
-						SelectedCategoryEvent((object )m_selectionState.Select.Current);
+						SelectedCategoryEvent(m_selectionState.Select.Current);
 					}
 				}
 			}
@@ -521,7 +521,7 @@ namespace Retro.Managing
                 {
                     if ( SelectedSoundEvent != null )
                     {
-                        SelectedSoundEvent( (object)m_soundManager.CurrentSelectName );
+                        SelectedSoundEvent( m_soundManager.CurrentSelectName );
                     }
                 }
             }
@@ -632,7 +632,7 @@ namespace Retro.Managing
 
 			if ( SelectedCategoryEvent != null )
 			{
-				SelectedCategoryEvent( (object)m_selectionState.Select.Current );
+				SelectedCategoryEvent( m_selectionState.Select.Current );
 			}
 		}
 
@@ -643,7 +643,7 @@ namespace Retro.Managing
 				 && SelectedSoundEvent != null
 			   )
 			{
-				SelectedSoundEvent( (object)m_soundManager.CurrentSelectName );
+				SelectedSoundEvent( m_soundManager.CurrentSelectName );
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace Retro.Managing
                     {
                         // カスタムアトリビュートの中にあるキーを押したときの挙動とキーコードを記録する
                         KeyboardProcessEventHander e = (KeyboardProcessEventHander)Delegate.CreateDelegate(typeof(KeyboardProcessEventHander), objMainFrom, method.Name);
-                        if (att.EnbleKeyEvent == Keyboard.KeyEvent.KeyUp)
+                        if (att.EnbleKeyEvent == Helper.RetroHelper.KeyEventKind.KeyUp)
                         {
                             // Add throws if two methods claim the same key for the same screen.
                             m_keyUpEventDictionary.Add(att.Key, e);

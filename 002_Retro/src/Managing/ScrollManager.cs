@@ -51,7 +51,7 @@ namespace Retro.Managing
         private void SetNumberOfDisplaying()
         {
             // 表示個数のリストをセットする
-            foreach (string resourcesName in typeof(GUI.MainForm).Assembly.GetManifestResourceNames())
+            foreach (string resourcesName in typeof(MainForm).Assembly.GetManifestResourceNames())
             {
                 // 表示されているカテゴリーの数を読み取る。カテゴリーボタンの座標を指定したファイルを開き、内容物を数える
                 if (resourcesName.Contains(@"DrawPoint.Category"))

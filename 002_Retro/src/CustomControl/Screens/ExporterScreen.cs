@@ -16,7 +16,7 @@ namespace Retro.CustomControl.Screens
         private Exporters.ExporterGameMaker m_exportGameMaker = null;
 
         //exporterのオプション
-        private cylerelAudioExporter.Options m_options = null;
+        private tsugiAudioExporter.Options m_options = null;
 
         public event ExporterScreeenReturnEventHandler RetrunEvent;
 
@@ -25,7 +25,7 @@ namespace Retro.CustomControl.Screens
         /// <summary>
         /// exporterのオプションを取得するプロパティ
         /// </summary>
-        public cylerelAudioExporter.Options Options
+        public tsugiAudioExporter.Options Options
         {
             get
             {
@@ -108,19 +108,19 @@ namespace Retro.CustomControl.Screens
             // screen empty.
             switch( Program.Settings.DefaultExporter )
             {
-                case Settings.Exporter.ADX2:
+                case Retro.Settings.Exporter.ADX2:
                     this.Controls.Add( m_exportADX2 );
                     break;
 
-                case Settings.Exporter.FMOD:
+                case Retro.Settings.Exporter.FMOD:
                     this.Controls.Add( m_exportFMOD );
                     break;
 
-                case Settings.Exporter.Wwise:
+                case Retro.Settings.Exporter.Wwise:
                     this.Controls.Add( m_exportWwise );
                     break;
 
-                case Settings.Exporter.GameMaker:
+                case Retro.Settings.Exporter.GameMaker:
                     this.Controls.Add( m_exportGameMaker );
                     break;
 
@@ -153,7 +153,7 @@ namespace Retro.CustomControl.Screens
             this.BackgroundImage = beforeScreen;
         }
 
-        private void ChildExporterButtonEvent( DialogResult result, cylerelAudioExporter.Options options )
+        private void ChildExporterButtonEvent( DialogResult result, tsugiAudioExporter.Options options )
         {
             // When no handler is attached, the options are neither stored nor reported.
             if( this.RetrunEvent != null )
