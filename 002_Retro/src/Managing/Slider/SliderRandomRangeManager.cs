@@ -358,7 +358,9 @@ namespace Retro.Managing.Slider
 			m_rightPosIndexRelative += m_tempRightPosAdd;
 
 			if(m_leftPosIndexRelative<0)
-				m_leftPosIndexRelative = currentIndex;
+				m_leftPosIndexRelative = 0;
+			if (m_rightPosIndexRelative < 0)
+				m_rightPosIndexRelative = 0;
 
 			if (m_rightPosIndexRelative > (m_positionList.Count - 1))
 				m_rightPosIndexRelative = (m_positionList.Count - 1) - currentIndex;
