@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Retro.Tests
+{
+    /// <summary>
+    /// Drives the program's own forms from the tests: runs a body on an STA thread, answers the
+    /// modal dialogs that open meanwhile, and reaches the form's private members.
+    /// </summary>
+    static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromMinutes(3)))
+                throw new TimeoutException("the UI thread did not finish");
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, Any).Invoke(target, args);
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, Any).SetValue(target, value);
+        }
+
+        /// <summary>
+        /// Runs body while a timer answers each modal form that opens with the next answer (OK
+        /// once they run out). Returns the text shown in each answered form, in order.
+        /// </summary>
+        public static List<string> Answering(Action body, params DialogResult[] answers)
+        {
+            var shown = new List<string>();
+            var queue = new Queue<DialogResult>(answers);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Modal || !form.Visible || form.DialogResult != DialogResult.None)
+                        continue;
+                    shown.Add(form.Text + ": " + string.Join(" ", AllTexts(form)));
+                    form.DialogResult = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { body(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        static IEnumerable<string> AllTexts(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (!string.IsNullOrEmpty(child.Text))
+                    yield return child.Text;
+                foreach (string text in AllTexts(child))
+                    yield return text;
+            }
+        }
+
+        /// <summary>
+        /// Builds the main form as MainForm_Load does, then runs the lines of
+        /// MainForm.m_startUpScreen_StartUpCompleted that follow the licence check. The check
+        /// itself is not passed: the tests start from the state that follows it.
+        /// </summary>
+        public static MainForm PastLicence(params string[] commandLine)
+        {
+            var form = new MainForm(commandLine);
+            Call(form, "MainForm_Load", form, EventArgs.Empty);
+
+            form.Controls.Remove(Get<Control>(form, "m_startUpScreen"));
+            form.Controls.Add(form.MainScreen);
+            Get<Managing.KeyboardManager>(form, "m_keyboardManager").RegisterEvents(Helper.RetroHelper.ScreenKind.MainScreen, form);
+            Get<Control>(form, "m_powerSwitch").Enabled = true;
+            Get<Control>(form, "m_tsugiButton").Enabled = true;
+            Get<Managing.ConsoleManager>(form, "m_consoleManager").ButtonActivation(Managing.ConsoleManager.ActivationTiming.FromStartUpToMain);
+            string startUpPatchPath = Get<string>(form, "m_startUpPatchPath");
+            if (startUpPatchPath != string.Empty)
+                Call(form, "LoadPatch", startUpPatchPath);
+            Call(form, "DrawForm");
+            Get<Control>(form, "m_startUpScreen").Dispose();
+            Call(form, "LoggingHelper");
+            return form;
+        }
+
+        /// <summary>Presses and releases a key on the form, as the keyboard does.</summary>
+        public static void Press(Form form, Keys keys)
+        {
+            Call(form, "OnKeyDown", new KeyEventArgs(keys));
+            Call(form, "OnKeyUp", new KeyEventArgs(keys));
+        }
+    }
+}
