@@ -38,9 +38,9 @@ namespace Retro.CustomControl
             get { return m_list[m_currentIndex]; }
             set
             {
-                // FindIndex gives -1 when the value is absent, so the value must be one of the
-                // items for the getter to work.
-                m_currentIndex = m_list.ToList().FindIndex(s => s == value);
+                // Goes through SelectedIndex so the label follows. FindIndex gives -1 when the value
+                // is absent, so the value must be one of the items.
+                SelectedIndex = m_list.ToList().FindIndex(s => s == value);
             }
         }
         public bool IsActive

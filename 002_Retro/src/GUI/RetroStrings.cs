@@ -46,6 +46,7 @@ namespace Retro.GUI
         public static readonly string SettingScreenTitle = "Settings";
         public static readonly string SettingScreenOK = "OK";
         public static readonly string SettingScreenCancel = "Cancel";
+        public static readonly string[] SettingScreenPageNames = { "Folders", "Exporter", "Options" };
 
         //オーディオファイルを保存するときのタイトル
         public static readonly string SaveAudioTitle = "Save your audio file";

@@ -20,6 +20,7 @@ namespace Retro.CustomControl.Settings
             set
             {
                 m_txtDefaltSoundsFolder.Text = value;
+                RetroHelper.SetRetroTextBoxText(this.Controls, m_txtDefaltSoundsFolder.Name, value);
             }
         }
 
@@ -32,6 +33,7 @@ namespace Retro.CustomControl.Settings
             set
             {
                 m_txtDefaltAudioFilesFolder.Text = value;
+                RetroHelper.SetRetroTextBoxText(this.Controls, m_txtDefaltAudioFilesFolder.Name, value);
             }
         }
 
@@ -44,6 +46,7 @@ namespace Retro.CustomControl.Settings
             set
             {
                 m_txtAudioEditorPath.Text = value;
+                RetroHelper.SetRetroTextBoxText(this.Controls, m_txtAudioEditorPath.Name, value);
             }
         }
 

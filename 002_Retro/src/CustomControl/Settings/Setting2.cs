@@ -57,8 +57,7 @@ namespace Retro.CustomControl.Settings
     {
       get 
       {
-        // Returns 0 when no RetroSelector is among Controls, which is the case until Load has
-        // swapped it in, so a read before Load also resets the stored index to 0.
+        // Until Load has swapped the RetroSelector in, the stored index is returned as it is.
         m_selectIndex = GetSelectIndexFromRetroListBox();
         return m_selectIndex;
       }
@@ -79,7 +78,7 @@ namespace Retro.CustomControl.Settings
 
     private int GetSelectIndexFromRetroListBox()
     {
-      int selectIndex = 0;
+      int selectIndex = m_selectIndex;
       foreach (var control in Controls)
       {
         RetroSelector retroListbox = control as RetroSelector;

@@ -67,7 +67,10 @@ namespace Retro.CustomControl.Settings
             }
             set
             {
-                RetroHelper.SetRetroListBoxSelectedItem(this.Controls, m_lbxSkins.Name, value);
+                // A name that is not in the skin list (the default "" too) keeps the current
+                // choice, since the selector cannot show it.
+                if (SkinManager.GetSkinNameList().Contains(value))
+                    RetroHelper.SetRetroListBoxSelectedItem(this.Controls, m_lbxSkins.Name, value);
             }
         }
 
