@@ -1950,7 +1950,7 @@ namespace Retro
             Assembly myAssembly = Assembly.GetExecutingAssembly();
             // The manual is looked for next to the executable. Process.Start opens it through the
             // shell, and failure shows a dialog instead of raising an error.
-            string helpPath = myAssembly.Location.Substring(0, myAssembly.Location.LastIndexOf("\\")) + @"\DSP Retro Manual (EN).pdf";
+            string helpPath = Path.Combine(Path.GetDirectoryName(myAssembly.Location), "DSP Retro Manual (EN).pdf");
             try
             {
                 helpPath = "\"" + helpPath + "\"";

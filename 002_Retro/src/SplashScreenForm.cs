@@ -256,6 +256,10 @@ namespace Retro
 
         private void SplashScreenForm_Paint(object sender, PaintEventArgs e)
         {
+            // Windows sends no WM_PAINT to a window drawn with UpdateLayeredWindow, while Mono
+            // does; m_splashImage is never loaded, so there is nothing to paint.
+            if (m_splashImage == null)
+                return;
             Graphics g = e.Graphics;
             
             g.DrawRectangle(new Pen(System.Drawing.Color.Black), new Rectangle(0,0,Size.Width - 1,Size.Height - 1));

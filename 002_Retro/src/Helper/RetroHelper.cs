@@ -666,7 +666,7 @@ namespace Retro.Helper
 
             //実行ファイルの場所\Resources\Font
             string selfPath = Assembly.GetExecutingAssembly().Location.Replace(
-            Assembly.GetExecutingAssembly().Location.Split('\\').Last(), "Resources\\Font");
+            Assembly.GetExecutingAssembly().Location.Split(Path.DirectorySeparatorChar).Last(), Path.Combine("Resources", "Font"));
 
             // A missing folder leaves the collection empty instead of failing.
             if (Directory.Exists(selfPath))

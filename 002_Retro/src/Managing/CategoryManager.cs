@@ -105,7 +105,7 @@ namespace Retro.Managing
 			var strEffectPackDirectoryPath
 				= Assembly.GetExecutingAssembly().Location.Replace
 							(
-								Assembly.GetExecutingAssembly().Location.Split('\\').Last()
+								Assembly.GetExecutingAssembly().Location.Split(Path.DirectorySeparatorChar).Last()
 								, "AddOns"
 							);
 

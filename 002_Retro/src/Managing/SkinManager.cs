@@ -24,7 +24,7 @@ namespace Retro.Managing
             List<string> skinNameList = new List<string>();
 
             // スキン管理
-            string addonsDirectory = Assembly.GetEntryAssembly().Location.Replace(Assembly.GetEntryAssembly().Location.Split('\\').Last(), @"AddOns");
+            string addonsDirectory = Assembly.GetEntryAssembly().Location.Replace(Assembly.GetEntryAssembly().Location.Split(Path.DirectorySeparatorChar).Last(), @"AddOns");
             if (Directory.Exists(addonsDirectory))
             {
                 foreach (string file in Directory.GetFiles(addonsDirectory))
@@ -83,7 +83,7 @@ namespace Retro.Managing
             }
 
             // スキン管理
-            string addonsDirectory = Assembly.GetEntryAssembly().Location.Replace(Assembly.GetEntryAssembly().Location.Split('\\').Last(), @"AddOns");
+            string addonsDirectory = Assembly.GetEntryAssembly().Location.Replace(Assembly.GetEntryAssembly().Location.Split(Path.DirectorySeparatorChar).Last(), @"AddOns");
             if (Directory.Exists(addonsDirectory))
             {
                 foreach (string file in Directory.GetFiles(addonsDirectory))
