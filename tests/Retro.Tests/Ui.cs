@@ -17,14 +17,21 @@ namespace Retro.Tests
 
         public static void Run(Action body)
         {
+            Run(() => { body(); return 0; });
+        }
+
+        public static T Run<T>(Func<T> body)
+        {
             Exception error = null;
-            var thread = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
+            T result = default(T);
+            var thread = new Thread(() => { try { result = body(); } catch (Exception e) { error = e; } });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(3)))
                 throw new TimeoutException("the UI thread did not finish");
             if (error != null)
                 throw new Exception(error.Message, error);
+            return result;
         }
 
         public static object Call(object target, string name, params object[] args)

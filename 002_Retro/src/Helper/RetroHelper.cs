@@ -67,7 +67,12 @@ namespace Retro.Helper
         {
             // Always uses the first family loaded. First throws InvalidOperationException when the
             // font folder was missing or held only .txt files.
-            return new Font(s_Fonts.Families.First<FontFamily>(), fontSize);
+            FontFamily family = s_Fonts.Families.First<FontFamily>();
+            // libgdiplus draws a privately loaded family as empty boxes, so under Mono the same
+            // family is taken by name from the system's fonts.
+            if (Type.GetType("Mono.Runtime") != null)
+                family = new FontFamily(family.Name);
+            return new Font(family, fontSize);
         }
 
         //システムフォントを使用するとき
