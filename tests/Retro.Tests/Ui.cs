@@ -86,27 +86,37 @@ namespace Retro.Tests
         }
 
         /// <summary>
-        /// Builds the main form as MainForm_Load does, then runs the lines of
-        /// MainForm.m_startUpScreen_StartUpCompleted that follow the licence check. The check
-        /// itself is not passed: the tests start from the state that follows it.
+        /// Shows the main form, and right after its own Load handler runs the lines of
+        /// MainForm.m_startUpScreen_StartUpCompleted that follow the licence check, so the
+        /// start-up screen is gone before Shown would start its animation. The check itself is
+        /// not passed: the tests start from the state that follows it.
         /// </summary>
         public static MainForm PastLicence(params string[] commandLine)
         {
-            var form = new MainForm(commandLine);
-            Call(form, "MainForm_Load", form, EventArgs.Empty);
+            // A form closed by an earlier test has disposed the shared fonts.
+            Helper.RetroHelper.s_Fonts = (System.Drawing.Text.PrivateFontCollection)typeof(Helper.RetroHelper).GetMethod("GetFontCollection", Any).Invoke(null, null);
 
-            form.Controls.Remove(Get<Control>(form, "m_startUpScreen"));
-            form.Controls.Add(form.MainScreen);
-            Get<Managing.KeyboardManager>(form, "m_keyboardManager").RegisterEvents(Helper.RetroHelper.ScreenKind.MainScreen, form);
-            Get<Control>(form, "m_powerSwitch").Enabled = true;
-            Get<Control>(form, "m_tsugiButton").Enabled = true;
-            Get<Managing.ConsoleManager>(form, "m_consoleManager").ButtonActivation(Managing.ConsoleManager.ActivationTiming.FromStartUpToMain);
-            string startUpPatchPath = Get<string>(form, "m_startUpPatchPath");
-            if (startUpPatchPath != string.Empty)
-                Call(form, "LoadPatch", startUpPatchPath);
-            Call(form, "DrawForm");
-            Get<Control>(form, "m_startUpScreen").Dispose();
-            Call(form, "LoggingHelper");
+            // Set up by Program.Main before the main form, as there.
+            Program.BannerManager.Init("http://vendor.example/banners/DSPRetroBanner.png", "http://vendor.example/banners/DSPRetroBanner.txt", "Resources.SplashScreen.DefaultBanner.png", "http://vendor.example/?page_id=28");
+
+            var form = new MainForm(commandLine);
+            form.Load += (sender, e) =>
+            {
+                form.Controls.Remove(Get<Control>(form, "m_startUpScreen"));
+                form.Controls.Add(form.MainScreen);
+                Get<Managing.KeyboardManager>(form, "m_keyboardManager").RegisterEvents(Helper.RetroHelper.ScreenKind.MainScreen, form);
+                Get<Control>(form, "m_powerSwitch").Enabled = true;
+                Get<Control>(form, "m_tsugiButton").Enabled = true;
+                Get<Managing.ConsoleManager>(form, "m_consoleManager").ButtonActivation(Managing.ConsoleManager.ActivationTiming.FromStartUpToMain);
+                string startUpPatchPath = Get<string>(form, "m_startUpPatchPath");
+                if (startUpPatchPath != string.Empty)
+                    Call(form, "LoadPatch", startUpPatchPath);
+                Call(form, "DrawForm");
+                Get<Control>(form, "m_startUpScreen").Dispose();
+                Call(form, "LoggingHelper");
+            };
+            form.Show();
+            Application.DoEvents();
             return form;
         }
 
