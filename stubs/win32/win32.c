@@ -4,8 +4,12 @@
  * "DSP Retro.exe.config" maps those DLLs here. Only the called functions are held:
  * - device contexts are small handles that remember the object selected into them;
  * - a bitmap handle is what Bitmap.GetHbitmap returns under Mono, a libgdiplus bitmap;
- * - UpdateLayeredWindow draws that bitmap onto the window (under Mono a window handle is the
- *   X11 window id), its alpha composited over black, since a plain X11 window has no alpha;
+ * - UpdateLayeredWindow shows that bitmap, its alpha composited over black since a plain X11
+ *   window has no alpha, in an overlay: a child window of the stand-in's own over the window
+ *   (under Mono a window handle is the X11 window id). The overlay stands in for what makes a
+ *   Windows layered window show only its bitmap: its background pixmap is the bitmap, so the X
+ *   server repaints it on exposure over whatever Mono paints beneath, and its empty input shape
+ *   passes every mouse event through to Mono's windows;
  * - GetCaretPos gives (0, 0): X11 has no caret service;
  * - InternetGetConnectedState answers whether the machine has a default route.
  */
@@ -16,6 +20,7 @@
 #include <string.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
+#include <X11/extensions/shape.h>
 
 /* From libgdiplus (GDI+ flat API). Only the first six fields of BitmapData are standard;
    the padding leaves room for what libgdiplus adds after them. */
@@ -34,6 +39,17 @@ typedef struct { int cx, cy; } SIZE;
 static struct { int used; void *selected; } dcs[MAX_DC];
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static Display *display;
+static XContext overlays;
+static XErrorHandler monoErrorHandler;
+
+/* A window destroyed under the stand-in's requests is no fault of the program: those errors on
+   the stand-in's own connection are ignored, the others go to Mono's handler. */
+static int on_x_error(Display *d, XErrorEvent *e)
+{
+    if (d == display && (e->error_code == BadWindow || e->error_code == BadDrawable))
+        return 0;
+    return monoErrorHandler(d, e);
+}
 
 static intptr_t new_dc(void)
 {
@@ -76,7 +92,7 @@ int DeleteObject(void *obj)
     return obj != NULL && GdipDisposeImage(obj) == 0;
 }
 
-/* Draws psize of the source DC's bitmap, from pptSrc, at the window's top left corner. The
+/* Shows psize of the source DC's bitmap, from pptSrc, at the window's top left corner. The
    callers pass the window's own position and size, so the window is neither moved nor
    resized; the blend (always per-pixel alpha at full opacity) is not read. */
 int UpdateLayeredWindow(intptr_t hwnd, intptr_t hdcDst, POINT *pptDst, SIZE *psize, intptr_t hdcSrc,
@@ -88,13 +104,17 @@ int UpdateLayeredWindow(intptr_t hwnd, intptr_t hdcDst, POINT *pptDst, SIZE *psi
     GpRect rect = { pptSrc->x, pptSrc->y, psize->cx, psize->cy };
     BitmapData data;
     XWindowAttributes attr;
+    XPointer overlay = NULL;
     int ok = 0;
 
     pthread_mutex_lock(&lock);
-    if (!display)
-        display = XOpenDisplay(NULL);
-    if (display && XGetWindowAttributes(display, (Window)hwnd, &attr)
-        && GdipBitmapLockBits(bitmap, &rect, ImageLockModeRead, PixelFormat32bppARGB, &data) == 0) {
+    if (!display && (display = XOpenDisplay(NULL))) {
+        overlays = XUniqueContext();
+        monoErrorHandler = XSetErrorHandler(on_x_error);
+    }
+    if (display && !XGetWindowAttributes(display, (Window)hwnd, &attr))
+        XDeleteContext(display, (Window)hwnd, overlays); /* destroyed, and its overlay with it */
+    else if (display && GdipBitmapLockBits(bitmap, &rect, ImageLockModeRead, PixelFormat32bppARGB, &data) == 0) {
         int w = data.width, h = data.height;
         XImage *image = XCreateImage(display, attr.visual, attr.depth, ZPixmap, 0,
                                      malloc((size_t)w * h * 4), w, h, 32, 0);
@@ -107,12 +127,23 @@ int UpdateLayeredWindow(intptr_t hwnd, intptr_t hdcDst, POINT *pptDst, SIZE *psi
             }
         }
         GdipBitmapUnlockBits(bitmap, &data);
-        /* Over the child windows too: on Windows the bitmap is all a layered window shows. */
-        XGCValues values = { .subwindow_mode = IncludeInferiors };
-        GC gc = XCreateGC(display, (Window)hwnd, GCSubwindowMode, &values);
-        XPutImage(display, (Window)hwnd, gc, image, 0, 0, 0, 0, w, h);
+        Pixmap pixmap = XCreatePixmap(display, attr.root, w, h, attr.depth);
+        GC gc = XCreateGC(display, pixmap, 0, NULL);
+        XPutImage(display, pixmap, gc, image, 0, 0, 0, 0, w, h);
         XFreeGC(display, gc);
         XDestroyImage(image);
+        if (XFindContext(display, (Window)hwnd, overlays, &overlay)) {
+            overlay = (XPointer)XCreateSimpleWindow(display, (Window)hwnd, 0, 0, w, h, 0, 0, 0);
+            XShapeCombineRectangles(display, (Window)overlay, ShapeInput, 0, 0, NULL, 0, ShapeSet, Unsorted);
+            XSaveContext(display, (Window)hwnd, overlays, overlay);
+        }
+        XSetWindowBackgroundPixmap(display, (Window)overlay, pixmap);
+        XFreePixmap(display, pixmap);
+        XResizeWindow(display, (Window)overlay, w, h);
+        XClearWindow(display, (Window)overlay);
+        /* Mapped (when new) and raised over the child windows, even those added since: on
+           Windows the bitmap is all a layered window shows. */
+        XMapRaised(display, (Window)overlay);
         XFlush(display);
         ok = 1;
     }
