@@ -120,11 +120,25 @@ namespace Retro.Tests
             return form;
         }
 
+        /// <summary>Moves the mouse to a point of the control and clicks it there.</summary>
+        public static void Click(Control control, int x, int y)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            Call(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+            Call(control, "OnMouseDown", e);
+            // In the order Windows Forms raises them.
+            Call(control, "OnMouseClick", e);
+            Call(control, "OnMouseUp", e);
+        }
+
         /// <summary>Presses and releases a key on the form, as the keyboard does.</summary>
         public static void Press(Form form, Keys keys)
         {
             Call(form, "OnKeyDown", new KeyEventArgs(keys));
             Call(form, "OnKeyUp", new KeyEventArgs(keys));
+            // Then the modifiers are let go, which clears the form's Ctrl and Shift flags.
+            if ((keys & Keys.Modifiers) != Keys.None)
+                Call(form, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
         }
     }
 }

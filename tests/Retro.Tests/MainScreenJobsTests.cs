@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Retro.CustomControl;
+using Retro.Managing;
+using Xunit;
+
+namespace Retro.Tests
+{
+    /// <summary>
+    /// The main screen's jobs, from the state after the licence check.
+    /// </summary>
+    public class MainScreenJobsTests
+    {
+        static List<RetroRandomRangeSlider> Sliders(MainForm form)
+        {
+            return form.MainScreen.ChiledControls.OfType<RetroRandomRangeSlider>().ToList();
+        }
+
+        static tsugiSynth.Patch Patch(MainForm form)
+        {
+            return Ui.Get<RetroSynthManager>(form, "m_retroSynthManager").Patch;
+        }
+
+        [Fact]
+        public void BrowseSelectsByMouseAndKeysAndLoadsTheSound()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.PastLicence();
+                Ui.Click(form.MainScreen, 60, 175);     // the second category slot
+                Assert.Equal("Character", form.MainScreen.SelectedCategory);
+                Ui.Click(form.MainScreen, 150, 50);     // the second sound slot
+                Assert.Equal("Crush", form.MainScreen.SelectedSound);
+                Ui.Press(form, Keys.Right);
+                Assert.Equal("Fall", form.MainScreen.SelectedSound);
+                Assert.Equal(Patch(form).MetaParameters.Select(m => m.Name), Sliders(form).Select(s => s.ParamName));
+                Assert.True(Ui.Get<SoundManager>(Ui.Get<CategoryManager>(form.MainScreen, "m_categoryManager"), "m_soundManager").HasBackground);
+
+                Ui.Press(form, Keys.Up);
+                Assert.Equal("Weapons", form.MainScreen.SelectedCategory);
+                Assert.Empty(Sliders(form));
+                Ui.Press(form, Keys.Control | Keys.Right);  // Weapons has more sounds than slots
+                Ui.Click(form.MainScreen, 50, 50);
+                Assert.Equal("Bomb", form.MainScreen.SelectedSound);
+                form.Close();
+            });
+        }
+    
+        static int Voices(MainForm form)
+        {
+            return Ui.Get<System.Collections.ICollection>(Patch(form), "m_voices").Count;
+        }
+
+        /// <summary>Selects the n-th sound (from 1) of the first category.</summary>
+        static MainForm WithSound(int n)
+        {
+            var form = Ui.PastLicence();
+            for (int i = 0; i < n; i++)
+                Ui.Press(form, Keys.Right);
+            return form;
+        }
+
+        [Fact]
+        public void PlayStartsTheSoundWithTheSliderStepsAndCtrlStopsIt()
+        {
+            Ui.Run(() =>
+            {
+                var form = WithSound(5);    // Earthquake, the longest
+                var values = Ui.Get<Dictionary<string, float>>(Patch(form), "m_values");
+                var before = new Dictionary<string, float>(values);
+                Ui.Press(form, Keys.Shift | Keys.Right);
+                Ui.Press(form, Keys.Space);
+                Assert.Equal(1, Voices(form));
+                Assert.NotEqual(before, values);
+                Ui.Press(form, Keys.Control | Keys.Space);
+                Assert.Equal(0, Voices(form));
+
+                Ui.Click(form, 395, 630);   // the Play button
+                Assert.Equal(1, Voices(form));
+                var sprite = Ui.Get<AnimationManager>(form.MainScreen, "m_animationManager");
+                Assert.True(Ui.Get<System.ComponentModel.BackgroundWorker>(sprite, "m_backgdoundWorker").IsBusy);
+
+                var wheel = Ui.Get<RetroVolumeWheel>(form, "m_volumeWheel");
+                float volume = wheel.Volume;
+                Ui.Press(form, Keys.Control | Keys.Shift | Keys.Down);
+                Assert.True(wheel.Volume < volume);
+                Ui.Press(form, Keys.Space);             // the wheel's volume goes with the next play
+                Assert.Equal(wheel.Volume, Ui.Get<float>(Program.Engine, "m_volume"));
+                Ui.Click(wheel, 2, 40);                 // a click on the wheel sets it at once
+                Assert.Equal(volume, Ui.Get<float>(Program.Engine, "m_volume"));
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void ShapeMovesSlidersAndRangesAndKeepsThemPerSound()
+        {
+            Ui.Run(() =>
+            {
+                var form = WithSound(1);
+                var slider = Sliders(form)[0];
+                string position = slider.SliderPosition;
+                Ui.Press(form, Keys.Shift | Keys.Right);
+                Assert.NotEqual(position, slider.SliderPosition);
+                position = slider.SliderPosition;
+                string left = slider.RandomRangeLeftPosition;
+                Ui.Press(form, Keys.Shift | Keys.Up);
+                Assert.NotEqual(left, slider.RandomRangeLeftPosition);
+
+                Ui.Press(form, Keys.Control | Keys.F);  // All spreads every range
+                Assert.All(Sliders(form), s => Assert.NotEqual(s.RandomRangeLeftPosition, s.RandomRangeRightPosition));
+
+                Ui.Press(form, Keys.R);                 // Random: each render takes a step in the range
+                var steps = new HashSet<int>();
+                for (int i = 0; i < 40; i++)
+                {
+                    Ui.Call(form, "SetMetaParametersFromMainScreen");
+                    steps.Add(Sliders(form)[0].GetCurrentStep(true));
+                }
+                Assert.True(steps.Count > 1);
+
+                Ui.Press(form, Keys.Control | Keys.A);  // Auto replays on a slider's release
+                Ui.Click(Sliders(form)[0], 5, 20);
+                Assert.Equal(1, Voices(form));
+
+                string kept = Sliders(form)[0].SliderPosition;
+                Ui.Press(form, Keys.Right);
+                Ui.Press(form, Keys.Left);
+                Assert.Equal(kept, Sliders(form)[0].SliderPosition);
+                form.Close();
+            });
+        }
+    }
+}
