@@ -131,5 +131,83 @@ namespace Retro.Tests
                 form.Close();
             });
         }
+    
+        [Fact]
+        public void SkinKeysSwitchTheSkinAndItIsSavedAtClose()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.PastLicence();
+                var skins = Ui.Get<SkinManager>(form, "m_skinManager");
+                Ui.Press(form, Keys.D2);
+                Assert.Equal(skins.GetSkinName(2), Program.Settings.SkinName);
+                Assert.Equal(skins.CurrentSkinImage.Size, form.Size);
+                Ui.Press(form, Keys.NumPad1);
+                Assert.Equal(skins.GetSkinName(1), Program.Settings.SkinName);
+                Ui.Press(form, Keys.D2);
+                form.Close();
+
+                var saved = new Settings();
+                saved.Read();
+                Assert.Equal(skins.GetSkinName(2), saved.SkinName);
+            });
+        }
+
+        static void Wait(int milliseconds, System.Func<bool> until = null)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds && (until == null || !until()))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void ATipShowsAfterTheMouseRestsOnASystemButton()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.PastLicence();
+                var bitmap = Ui.Get<System.Drawing.Bitmap>(form, "m_formBitmap");
+                System.Func<int> tipPixels = () =>
+                {
+                    int n = 0;
+                    for (int x = 600; x < 998; x += 2)
+                        for (int y = 200; y < 260; y += 2)
+                            if (bitmap.GetPixel(x, y).ToArgb() == System.Drawing.Color.LightGray.ToArgb())
+                                n++;
+                    return n;
+                };
+                Ui.Call(form, "OnMouseEnter", System.EventArgs.Empty);
+                Ui.Call(form, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 890, 218, 0));   // the Setting button
+                Wait(500);
+                Assert.Equal(0, tipPixels());
+                Wait(1500, () => tipPixels() > 0);
+                Assert.NotEqual(0, tipPixels());
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void ExitAsksThenTurnsOffAndClosesWritingTheLog()
+        {
+            Ui.Run(() =>
+            {
+                var form = Ui.PastLicence();
+                string log = Ui.Get<string>(Program.Logger, "m_fileName");
+                var started = System.DateTime.Now.AddSeconds(-1);
+                var asked = Ui.Answering(() => Ui.Press(form, Keys.Escape), DialogResult.No);
+                Assert.Single(asked);
+                Assert.False(form.IsDisposed);
+                Assert.Contains(form.MainScreen, form.Controls.Cast<Control>());
+
+                Ui.Answering(() => Ui.Click(Ui.Get<Control>(form, "m_powerSwitch"), 5, 5), DialogResult.Yes);
+                Assert.DoesNotContain(form.MainScreen, form.Controls.Cast<Control>());  // the turn-off animation
+                Wait(10000, () => form.IsDisposed);
+                Assert.True(form.IsDisposed);
+                Assert.True(System.IO.File.GetLastWriteTime(log) >= started);
+            });
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace Retro.Tests
         [Fact]
         public void StartEndsAtTheLicenceRefusal()
         {
+            Ui.Run(Ui.ReloadFonts);
             var shown = Ui.Run(() => Ui.Answering(() =>
                 typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null)));
 

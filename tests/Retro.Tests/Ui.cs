@@ -20,14 +20,39 @@ namespace Retro.Tests
             Run(() => { body(); return 0; });
         }
 
+        /// <summary>
+        /// Every body runs on one STA thread, as the program's forms all live on its one UI
+        /// thread (Mono's synchronization context marshals to the thread that first made it).
+        /// </summary>
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> s_work = StartUiThread();
+
+        static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
+        {
+            var work = new System.Collections.Concurrent.BlockingCollection<Action>();
+            var thread = new Thread(() =>
+            {
+                // As under Application.Run, so that workers report back on this thread.
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            return work;
+        }
+
         public static T Run<T>(Func<T> body)
         {
             Exception error = null;
             T result = default(T);
-            var thread = new Thread(() => { try { result = body(); } catch (Exception e) { error = e; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(3)))
+            var done = new ManualResetEventSlim();
+            s_work.Add(() =>
+            {
+                try { result = body(); } catch (Exception e) { error = e; }
+                done.Set();
+            });
+            if (!done.Wait(TimeSpan.FromMinutes(3)))
                 throw new TimeoutException("the UI thread did not finish");
             if (error != null)
                 throw new Exception(error.Message, error);
@@ -85,6 +110,12 @@ namespace Retro.Tests
             }
         }
 
+        /// <summary>A form closed by an earlier test has disposed the shared fonts.</summary>
+        public static void ReloadFonts()
+        {
+            Helper.RetroHelper.s_Fonts = (System.Drawing.Text.PrivateFontCollection)typeof(Helper.RetroHelper).GetMethod("GetFontCollection", Any).Invoke(null, null);
+        }
+
         /// <summary>
         /// Shows the main form, and right after its own Load handler runs the lines of
         /// MainForm.m_startUpScreen_StartUpCompleted that follow the licence check, so the
@@ -93,8 +124,7 @@ namespace Retro.Tests
         /// </summary>
         public static MainForm PastLicence(params string[] commandLine)
         {
-            // A form closed by an earlier test has disposed the shared fonts.
-            Helper.RetroHelper.s_Fonts = (System.Drawing.Text.PrivateFontCollection)typeof(Helper.RetroHelper).GetMethod("GetFontCollection", Any).Invoke(null, null);
+            ReloadFonts();
 
             // Set up by Program.Main before the main form, as there.
             Program.BannerManager.Init("http://vendor.example/banners/DSPRetroBanner.png", "http://vendor.example/banners/DSPRetroBanner.txt", "Resources.SplashScreen.DefaultBanner.png", "http://vendor.example/?page_id=28");
