@@ -28,6 +28,8 @@ namespace Retro.Tests
             Ui.Run(() =>
             {
                 var form = Ui.PastLicence();
+                var categories = Ui.Get<CategoryManager>(form.MainScreen, "m_categoryManager");
+                Assert.Equal(new[] { "Weapons", "Character", "Collectable", "Event", "Scifi" }, categories.CategoryNames);
                 Ui.Click(form.MainScreen, 60, 175);     // the second category slot
                 Assert.Equal("Character", form.MainScreen.SelectedCategory);
                 Ui.Click(form.MainScreen, 150, 50);     // the second sound slot
@@ -35,7 +37,7 @@ namespace Retro.Tests
                 Ui.Press(form, Keys.Right);
                 Assert.Equal("Fall", form.MainScreen.SelectedSound);
                 Assert.Equal(Patch(form).MetaParameters.Select(m => m.Name), Sliders(form).Select(s => s.ParamName));
-                Assert.True(Ui.Get<SoundManager>(Ui.Get<CategoryManager>(form.MainScreen, "m_categoryManager"), "m_soundManager").HasBackground);
+                Assert.True(Ui.Get<SoundManager>(categories, "m_soundManager").HasBackground);
 
                 Ui.Press(form, Keys.Up);
                 Assert.Equal("Weapons", form.MainScreen.SelectedCategory);
@@ -43,6 +45,14 @@ namespace Retro.Tests
                 Ui.Press(form, Keys.Control | Keys.Right);  // Weapons has more sounds than slots
                 Ui.Click(form.MainScreen, 50, 50);
                 Assert.Equal("Bomb", form.MainScreen.SelectedSound);
+
+                Ui.Press(form, Keys.Control | Keys.Down);   // five categories in four slots
+                Ui.Click(form.MainScreen, 60, 120);
+                Assert.Equal("Character", form.MainScreen.SelectedCategory);
+                var arrows = form.MainScreen.ChiledControls.OfType<CustomControl.RetroControls.ScrollArrowController>().Single();
+                Ui.Click(Ui.Get<PictureBox>(arrows, "m_picUpArrow"), 2, 2);
+                Ui.Click(form.MainScreen, 60, 120);
+                Assert.Equal("Weapons", form.MainScreen.SelectedCategory);
                 form.Close();
             });
         }
