@@ -1898,7 +1898,7 @@ namespace Retro
             PatchInfo.CurrentCategory = m_mainScreen.SelectedCategory;
             PatchInfo.CurrentSound = m_mainScreen.SelectedSound;
 
-            if (RetroHelper.ShowSaveFileDialog(RetroStrings.SavePath_Title, RetroStrings.SavePath_Filter, RetroStrings.SavePath_Filter, PatchInfo.GetDefaultFileName(), m_lastSavedSoundFolder, out m_lastSavedSoundFolder, out savePath))
+            if (RetroHelper.ShowSaveFileDialog(RetroStrings.SavePath_Title, RetroStrings.SavePath_Filter, RetroStrings.SavePath_DefaultExt, PatchInfo.GetDefaultFileName(), m_lastSavedSoundFolder, out m_lastSavedSoundFolder, out savePath))
             {
                 // Remembers the folder actually chosen, so the next save starts there.
                 m_lastSavedSoundFolder = Path.GetDirectoryName(savePath);
@@ -1948,13 +1948,13 @@ namespace Retro
         private void OpenHelp()
         {
             Assembly myAssembly = Assembly.GetExecutingAssembly();
-            // The manual is looked for next to the executable. Process.Start opens it through the
-            // shell, and failure shows a dialog instead of raising an error.
+            // The manual is looked for next to the executable. The system's opener shows it, and
+            // failure shows a dialog instead of raising an error.
             string helpPath = Path.Combine(Path.GetDirectoryName(myAssembly.Location), "DSP Retro Manual (EN).pdf");
             try
             {
                 helpPath = "\"" + helpPath + "\"";
-                Process.Start(helpPath);
+                RetroHelper.OpenWithSystem(helpPath);
             }
             catch
             {

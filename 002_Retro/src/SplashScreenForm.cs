@@ -268,7 +268,7 @@ namespace Retro
             g.DrawImage(m_splashLogo, m_progressBar.Left + 4 + m_banner.Width + 8, m_progressBar.Bottom + 8 + m_banner.Height - m_splashLogo.Height + 5, m_splashLogo.Width, m_splashLogo.Height);
             
             Bitmap bmp = new Bitmap(this.Width, this.Height);
-            this.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            RetroHelper.DrawToBitmap(this, bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
             SetBits(bmp);
 
 
@@ -290,7 +290,7 @@ namespace Retro
             Bitmap bmp_pBar = new Bitmap(m_progressBar.Width, m_progressBar.Height);
             // The bar is rendered off-screen because it is never painted directly onto a layered
             // window.
-            m_progressBar.DrawToBitmap(bmp_pBar, new Rectangle(0, 0, m_progressBar.Width,m_progressBar.Height));
+            RetroHelper.DrawToBitmap(m_progressBar, bmp_pBar, new Rectangle(0, 0, m_progressBar.Width,m_progressBar.Height));
             grp.DrawImage(bmp_pBar, new Rectangle(m_progressBar.Location, bmp_pBar.Size));
             bmp_pBar.Dispose();
             // SetBits must run before bmp is disposed, since it reads the bitmap.

@@ -74,6 +74,30 @@ namespace Retro.Tests
             return shown;
         }
 
+        /// <summary>
+        /// Runs body while a timer answers each file dialog that opens (Mono's own dialog form) by
+        /// typing path into its file name box and pressing its Save or Open button.
+        /// </summary>
+        public static void Choosing(Action body, string path)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    var controls = form.Controls.Cast<Control>();
+                    Button accept = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+                    if (!form.Modal || !form.Visible || accept == null)
+                        continue;
+                    controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    accept.PerformClick();
+                }
+            };
+            timer.Start();
+            try { body(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
         static IEnumerable<string> AllTexts(Control control)
         {
             foreach (Control child in control.Controls)

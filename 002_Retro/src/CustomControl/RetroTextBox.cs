@@ -129,7 +129,7 @@ namespace Retro.CustomControl
             //テキストボックスをBmpに
 
             Bitmap textBoxBitmap = new Bitmap(m_textBox.Width, m_textBox.Height);
-            m_textBox.DrawToBitmap(textBoxBitmap, m_textBox.ClientRectangle);
+            RetroHelper.DrawToBitmap(m_textBox, textBoxBitmap, m_textBox.ClientRectangle);
 
             //計算で求めた座標に貼り付け
             e.Graphics.DrawImage(textBoxBitmap, new Rectangle(m_textBox.Location, m_textBox.Size));

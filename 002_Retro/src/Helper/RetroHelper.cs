@@ -81,6 +81,68 @@ namespace Retro.Helper
             return new Font(SystemFonts.DefaultFont.FontFamily, fontSize);
         }
 
+        //コントロールを子コントロールごとビットマップに描く
+        public static void DrawToBitmap(Control control, Bitmap bitmap, Rectangle targetBounds)
+        {
+            // Mono's Control.DrawToBitmap paints only the control itself, clipped to its Bounds in
+            // its parent, so under Mono the control and its visible children are painted here the
+            // way its paint message does, each moved to its place.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                control.DrawToBitmap(bitmap, targetBounds);
+                return;
+            }
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.IntersectClip(targetBounds);
+                graphics.TranslateTransform(targetBounds.X, targetBounds.Y);
+                PaintWithChildren(control, graphics);
+            }
+        }
+
+        private static void PaintWithChildren(Control control, Graphics graphics)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+            graphics.IntersectClip(new Rectangle(Point.Empty, control.Size));
+            PaintEventArgs e = new PaintEventArgs(graphics, new Rectangle(Point.Empty, control.Size));
+            if (!(bool)typeof(Control).GetMethod("GetStyle", flags).Invoke(control, new object[] { ControlStyles.Opaque }))
+                typeof(Control).GetMethod("OnPaintBackground", flags).Invoke(control, new object[] { e });
+            typeof(Control).GetMethod("OnPaintBackgroundInternal", flags).Invoke(control, new object[] { e });
+            typeof(Control).GetMethod("OnPaintInternal", flags).Invoke(control, new object[] { e });
+            if (!(bool)typeof(PaintEventArgs).GetField("Handled", flags).GetValue(e))
+                typeof(Control).GetMethod("OnPaint", flags).Invoke(control, new object[] { e });
+
+            // The first control in Controls is on top, so the children are painted from the last.
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (!child.Visible)
+                    continue;
+                graphics.TranslateTransform(child.Left, child.Top);
+                PaintWithChildren(child, graphics);
+                graphics.TranslateTransform(-child.Left, -child.Top);
+            }
+            graphics.Restore(state);
+        }
+
+        //ファイルやURLをシステムの既定のアプリケーションで開く
+        public static void OpenWithSystem(string target)
+        {
+            // Mono's shell execute under Linux opens neither documents nor URLs, so there the
+            // desktop's opener, xdg-open, is started with the target. A missing file throws, as
+            // the shell does on Windows.
+            if (Type.GetType("Mono.Runtime") == null || Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start(target);
+                return;
+            }
+            string path = target.Trim('"');
+            if (!path.Contains("://") && !File.Exists(path))
+                throw new FileNotFoundException(path);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + path + "\"") { UseShellExecute = false });
+        }
+
         //フォントコレクションを破棄する
         public static void DisposeFontCollection()
         {

@@ -122,7 +122,7 @@ namespace Retro.CustomControl.Screens
         {
             using( var bitmap = new Bitmap( this.Width, this.Height ) )
             {
-                this.DrawToBitmap( bitmap, new Rectangle( Point.Empty, this.Size ) );
+                RetroHelper.DrawToBitmap( this, bitmap, new Rectangle( Point.Empty, this.Size ) );
                 graphics.DrawImage( bitmap, new Rectangle( this.Location, bitmap.Size ) );
             }
 
@@ -191,7 +191,7 @@ namespace Retro.CustomControl.Screens
             // Only a left click while index 6 is hovered opens the page.
             if( e.Button == MouseButtons.Left && this.m_currentHoverIndex == 6 )
             {
-                System.Diagnostics.Process.Start( "http://www.maker-studio.example" );
+                RetroHelper.OpenWithSystem( "http://www.maker-studio.example" );
             }
         }
 
@@ -204,7 +204,7 @@ namespace Retro.CustomControl.Screens
         void picture_MouseClick( object sender, MouseEventArgs e )
         {
             // Any mouse button on the banner opens its link.
-            System.Diagnostics.Process.Start( Program.BannerManager.BannerLink );
+            RetroHelper.OpenWithSystem( Program.BannerManager.BannerLink );
         }
 
         void picture_MouseLeave( object sender, EventArgs e )

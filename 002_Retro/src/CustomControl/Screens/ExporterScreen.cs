@@ -85,7 +85,7 @@ namespace Retro.CustomControl.Screens
         {
             // Snapshot of this control, drawn onto the caller's surface at the screen's location.
             Bitmap bitmap = new Bitmap( this.Width, this.Height );
-            this.DrawToBitmap( bitmap, new Rectangle( 0, 0, this.Width, this.Height ) );
+            RetroHelper.DrawToBitmap( this, bitmap, new Rectangle( 0, 0, this.Width, this.Height ) );
             graphics.DrawImage( bitmap, this.Location.X, this.Location.Y, bitmap.Width, bitmap.Height );
         }
 

@@ -92,7 +92,7 @@ namespace Retro.CustomControl.Screens
         {
             using( var bitmap = new Bitmap( this.Width, this.Height ) )
             {
-                this.DrawToBitmap( bitmap, new Rectangle( Point.Empty, this.Size ) );
+                RetroHelper.DrawToBitmap( this, bitmap, new Rectangle( Point.Empty, this.Size ) );
                 graphics.DrawImage( bitmap, new Rectangle( this.Location, bitmap.Size ) );
             }
         }

@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Retro.CustomControl;
+using Retro.GUI;
+using Xunit;
+
+namespace Retro.Tests
+{
+    /// <summary>
+    /// The jobs on the sound chosen after the licence check: patches, audio files, export and the
+    /// audio editor, with files in a temporary folder.
+    /// </summary>
+    public class FileJobsTests
+    {
+        internal static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "retro-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Writes an executable script that appends its arguments to log, one a line.</summary>
+        internal static string Script(string path, string log)
+        {
+            File.WriteAllText(path, "#!/bin/sh\nprintf '%s\\n' \"$@\" >> '" + log + "'\n");
+            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            return path;
+        }
+
+        /// <summary>The lines that started processes write to a log, once there are count.</summary>
+        internal static string[] Lines(string log, int count = 1)
+        {
+            for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++)
+                Thread.Sleep(100);
+            return File.ReadAllLines(log);
+        }
+
+        internal static void Click(Control control)
+        {
+            Ui.Call(control, "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>The main form with the first sound of the second category chosen by keys.</summary>
+        internal static MainForm WithSound()
+        {
+            MainForm form = Ui.PastLicence();
+            Ui.Press(form, Keys.Down);
+            Ui.Press(form, Keys.Right);
+            return form;
+        }
+
+        static string Sliders(MainForm form)
+        {
+            return form.MainScreen.SelectedCategory + "/" + form.MainScreen.SelectedSound + string.Concat(form.MainScreen.ChiledControls.OfType<RetroRandomRangeSlider>()
+                .Select(s => " " + s.ParamName + "=" + s.SliderPosition + "[" + s.RandomRangeLeftPosition + "," + s.RandomRangeRightPosition + "]"));
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        struct SF_INFO { public long frames; public int samplerate, channels, format, sections, seekable; }
+        [DllImport("libsndfile.so.1")] static extern IntPtr sf_open(string path, int mode, ref SF_INFO info);
+        [DllImport("libsndfile.so.1")] static extern long sf_readf_float(IntPtr file, float[] data, long frames);
+        [DllImport("libsndfile.so.1")] static extern int sf_close(IntPtr file);
+
+        /// <summary>The major format libsndfile reads in a file (0x010000 WAV, 0x170000 FLAC), and its peak.</summary>
+        static Tuple<int, float> ReadAudio(string path)
+        {
+            SF_INFO info = new SF_INFO();
+            IntPtr file = sf_open(path, 0x10, ref info);
+            Assert.NotEqual(IntPtr.Zero, file);
+            float[] data = new float[info.frames * info.channels];
+            sf_readf_float(file, data, info.frames);
+            sf_close(file);
+            return Tuple.Create(info.format & 0x0FFF0000, data.Max(Math.Abs));
+        }
+
+        /// <summary>
+        /// A patch saved with moved sliders and widened random ranges comes back from the command
+        /// line at the next start; a file whose root is not DSPsound shows the load-error dialog.
+        /// </summary>
+        [Fact]
+        public void PatchRoundTripAndLoadError()
+        {
+            string dir = TempDir(), patch = Path.Combine(dir, "coin.dspRetro"), other = Path.Combine(dir, "other.dspRetro");
+            File.WriteAllText(other, "<other/>");
+            Ui.Run(() =>
+            {
+                MainForm form = WithSound();
+                string chosen = Sliders(form);
+                Ui.Press(form, Keys.Right | Keys.Shift);
+                Ui.Press(form, Keys.Up | Keys.Shift);
+                string saved = Sliders(form);
+                Assert.NotEqual(chosen, saved);
+                Ui.Call(form, "SavePatch", patch);
+                form.Close();
+
+                form = Ui.PastLicence(patch);
+                Assert.Equal(saved, Sliders(form));
+                var shown = Ui.Answering(() => Assert.False((bool)Ui.Call(form, "LoadPatch", other)));
+                Assert.Contains(RetroStrings.LoadPatch_ErrorText1 + other, shown.Last());
+                form.Close();
+            });
+        }
+
+        /// <summary>
+        /// Ctrl+W through the file dialog: one file in the format of the chosen filter (WAVE),
+        /// then NumVariations files _01.._NN when variations are not for game export only.
+        /// </summary>
+        [Fact]
+        public void SaveAudioWritesOneFileOrVariations()
+        {
+            string dir = TempDir();
+            Ui.Run(() =>
+            {
+                MainForm form = WithSound();
+                Program.Settings.NumVariations = 3;
+                Program.Settings.VariationsForGameExportOnly = true;
+                Ui.Choosing(() => Ui.Press(form, Keys.W | Keys.Control), Path.Combine(dir, "one"));
+                Program.Settings.VariationsForGameExportOnly = false;
+                Ui.Choosing(() => Ui.Press(form, Keys.W | Keys.Control), Path.Combine(dir, "var.flac"));
+                Program.Settings = new Settings();
+                form.Close();
+            });
+
+            Assert.Equal(new[] { "one.wav", "var_01.flac", "var_02.flac", "var_03.flac" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            foreach (string file in Directory.GetFiles(dir))
+            {
+                var audio = ReadAudio(file);
+                Assert.Equal(file.EndsWith(".wav") ? 0x010000 : 0x170000, audio.Item1);
+                Assert.True(audio.Item2 > 0.1f, file + " is silent");
+            }
+        }
+
+        /// <summary>
+        /// Ctrl+G shows the ADX2 exporter. Cancel returns without exporting; OK with a project
+        /// chosen and one cue per sound renders NumVariations files into the project.
+        /// </summary>
+        [Fact]
+        public void ExportToTheDefaultExporter()
+        {
+            string dir = TempDir(), project = Path.Combine(dir, "X.atmcproject");
+            File.WriteAllText(project, "<project/>");
+            Ui.Run(() =>
+            {
+                MainForm form = WithSound();
+                Program.Settings.DefaultExporter = Settings.Exporter.ADX2;
+                Program.Settings.NumVariations = 2;
+                Ui.Press(form, Keys.G | Keys.Control);
+                Control panel = Assert.IsType<CustomControl.Exporters.ExporterADX2>(Ui.Get<Control>(form, "m_exporterScreen").Controls[0]);
+                Ui.Choosing(() => Click(panel.Controls["m_btnProject"]), project);
+                Click(panel.Controls["m_btnCnacel"]);
+                Assert.True(form.Controls.Contains(form.MainScreen));
+                Assert.Equal(new[] { project }, Directory.GetFileSystemEntries(dir));
+
+                Ui.Press(form, Keys.G | Keys.Control);
+                Click(panel.Controls["m_lbxObjCreated"].Controls.Cast<Control>().First(c => c.Text == ">"));
+                Click(panel.Controls["m_btnOK"]);
+                Assert.True(form.Controls.Contains(form.MainScreen));
+                Program.Settings = new Settings();
+                form.Close();
+            });
+
+            Assert.Equal(new[] { "Character_Bumper_01.wav", "Character_Bumper_02.wav" }, Directory.GetFiles(Path.Combine(dir, "Materials")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(2, System.Xml.Linq.XDocument.Load(Path.Combine(dir, "CueSheets", "CueSheet_0.xml")).Root.Elements("Cue").Count());
+        }
+
+        /// <summary>
+        /// Ctrl+E: no editor and a missing editor show their dialogs; an editor is started with
+        /// a rendered temporary .wav.
+        /// </summary>
+        [Fact]
+        public void AudioEditorGetsARenderedWav()
+        {
+            string dir = TempDir(), log = Path.Combine(dir, "args");
+            string editor = Script(Path.Combine(dir, "editor"), log);
+            Ui.Run(() =>
+            {
+                MainForm form = WithSound();
+                Program.Settings.SampleEditor = "";
+                var shown = Ui.Answering(() => Ui.Press(form, Keys.E | Keys.Control));
+                Program.Settings.SampleEditor = Path.Combine(dir, "missing");
+                shown.AddRange(Ui.Answering(() => Ui.Press(form, Keys.E | Keys.Control)));
+                Assert.Equal(2, shown.Count);
+                Assert.Contains(RetroStrings.ExportTool_Error_Unselected, shown[0]);
+                Assert.Contains(RetroStrings.ExportTool_Error_NotFind, shown[1]);
+
+                Program.Settings.SampleEditor = editor;
+                Ui.Press(form, Keys.E | Keys.Control);
+                Program.Settings = new Settings();
+                form.Close();
+            });
+
+            string wav = Assert.Single(Lines(log));
+            Assert.Equal("Character_Bumper.wav", Path.GetFileName(wav));
+            Assert.True(ReadAudio(wav).Item2 > 0.1f);
+        }
+    }
+}
