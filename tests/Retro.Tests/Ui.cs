@@ -24,7 +24,7 @@ namespace Retro.Tests
         {
             Exception error = null;
             T result = default(T);
-            var thread = new Thread(() => { try { result = body(); } catch (Exception e) { error = e; } });
+            var thread = new Thread(() => { try { Fresh(); result = body(); } catch (Exception e) { error = e; } });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(3)))
@@ -32,6 +32,23 @@ namespace Retro.Tests
             if (error != null)
                 throw new Exception(error.Message, error);
             return result;
+        }
+
+        /// <summary>
+        /// Undoes what an earlier run leaves to the next: a closed main form has disposed the shared
+        /// fonts, and Mono's WindowsFormsSynchronizationContext posts (BackgroundWorker progress, so
+        /// every Sprite animation) through one static control made on the first UI thread, whose
+        /// queue no one reads once that thread has ended; each run gets its own.
+        /// </summary>
+        static void Fresh()
+        {
+            Helper.RetroHelper.s_Fonts = (System.Drawing.Text.PrivateFontCollection)typeof(Helper.RetroHelper).GetMethod("GetFontCollection", Any).Invoke(null, null);
+            FieldInfo field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", Any);
+            if (field == null)
+                return;
+            var control = new Control();
+            control.CreateControl();
+            field.SetValue(null, control);
         }
 
         public static object Call(object target, string name, params object[] args)
@@ -117,8 +134,8 @@ namespace Retro.Tests
         /// </summary>
         public static MainForm PastLicence(params string[] commandLine)
         {
-            // A form closed by an earlier test has disposed the shared fonts.
-            Helper.RetroHelper.s_Fonts = (System.Drawing.Text.PrivateFontCollection)typeof(Helper.RetroHelper).GetMethod("GetFontCollection", Any).Invoke(null, null);
+            // A form closed earlier in this run has disposed the shared fonts.
+            Fresh();
 
             // Set up by Program.Main before the main form, as there.
             Program.BannerManager.Init("http://vendor.example/banners/DSPRetroBanner.png", "http://vendor.example/banners/DSPRetroBanner.txt", "Resources.SplashScreen.DefaultBanner.png", "http://vendor.example/?page_id=28");
