@@ -27,6 +27,11 @@ namespace Retro.Helper
         /// used again.
         /// </summary>
         public static PrivateFontCollection s_Fonts = GetFontCollection();
+        /// <summary>
+        /// Running under Mono, whose drawing and shell differ from Windows in GetFont,
+        /// DrawToBitmap and OpenWithSystem.
+        /// </summary>
+        private static readonly bool s_IsMono = Type.GetType("Mono.Runtime") != null;
 
         public static Point SizeToPoint(this Size source)
         {
@@ -70,7 +75,7 @@ namespace Retro.Helper
             FontFamily family = s_Fonts.Families.First<FontFamily>();
             // libgdiplus draws a privately loaded family as empty boxes, so under Mono the same
             // family is taken by name from the system's fonts.
-            if (Type.GetType("Mono.Runtime") != null)
+            if (s_IsMono)
                 family = new FontFamily(family.Name);
             return new Font(family, fontSize);
         }
@@ -87,7 +92,7 @@ namespace Retro.Helper
             // Mono's Control.DrawToBitmap paints only the control itself, clipped to its Bounds in
             // its parent, so under Mono the control and its visible children are painted here the
             // way its paint message does, each moved to its place.
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!s_IsMono)
             {
                 control.DrawToBitmap(bitmap, targetBounds);
                 return;
@@ -132,7 +137,7 @@ namespace Retro.Helper
             // Mono's shell execute under Linux opens neither documents nor URLs, so there the
             // desktop's opener, xdg-open, is started with the target. A missing file throws, as
             // the shell does on Windows.
-            if (Type.GetType("Mono.Runtime") == null || Environment.OSVersion.Platform != PlatformID.Unix)
+            if (!s_IsMono || Environment.OSVersion.Platform != PlatformID.Unix)
             {
                 System.Diagnostics.Process.Start(target);
                 return;
