@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using Retro.CustomControl;
 using Retro.GUI;
@@ -17,34 +15,6 @@ namespace Retro.Tests
     /// </summary>
     public class FileJobsTests
     {
-        internal static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "retro-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
-        /// <summary>Writes an executable script that appends its arguments to log, one a line.</summary>
-        internal static string Script(string path, string log)
-        {
-            File.WriteAllText(path, "#!/bin/sh\nprintf '%s\\n' \"$@\" >> '" + log + "'\n");
-            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
-            return path;
-        }
-
-        /// <summary>The lines that started processes write to a log, once there are count.</summary>
-        internal static string[] Lines(string log, int count = 1)
-        {
-            for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++)
-                Thread.Sleep(100);
-            return File.ReadAllLines(log);
-        }
-
-        internal static void Click(Control control)
-        {
-            Ui.Call(control, "OnClick", EventArgs.Empty);
-        }
-
         /// <summary>The main form with the first sound of the second category chosen by keys.</summary>
         internal static MainForm WithSound()
         {
@@ -85,7 +55,7 @@ namespace Retro.Tests
         [Fact]
         public void PatchRoundTripAndLoadError()
         {
-            string dir = TempDir(), patch = Path.Combine(dir, "coin.dspRetro"), other = Path.Combine(dir, "other.dspRetro");
+            string dir = Ui.TempDir(), patch = Path.Combine(dir, "coin.dspRetro"), other = Path.Combine(dir, "other.dspRetro");
             File.WriteAllText(other, "<other/>");
             Ui.Run(() =>
             {
@@ -113,7 +83,7 @@ namespace Retro.Tests
         [Fact]
         public void SaveAudioWritesOneFileOrVariations()
         {
-            string dir = TempDir();
+            string dir = Ui.TempDir();
             Ui.Run(() =>
             {
                 MainForm form = WithSound();
@@ -142,7 +112,7 @@ namespace Retro.Tests
         [Fact]
         public void ExportToTheDefaultExporter()
         {
-            string dir = TempDir(), project = Path.Combine(dir, "X.atmcproject");
+            string dir = Ui.TempDir(), project = Path.Combine(dir, "X.atmcproject");
             File.WriteAllText(project, "<project/>");
             Ui.Run(() =>
             {
@@ -151,14 +121,14 @@ namespace Retro.Tests
                 Program.Settings.NumVariations = 2;
                 Ui.Press(form, Keys.G | Keys.Control);
                 Control panel = Assert.IsType<CustomControl.Exporters.ExporterADX2>(Ui.Get<Control>(form, "m_exporterScreen").Controls[0]);
-                Ui.Choosing(() => Click(panel.Controls["m_btnProject"]), project);
-                Click(panel.Controls["m_btnCnacel"]);
+                Ui.Choosing(() => Ui.Click(panel.Controls["m_btnProject"]), project);
+                Ui.Click(panel.Controls["m_btnCnacel"]);
                 Assert.True(form.Controls.Contains(form.MainScreen));
                 Assert.Equal(new[] { project }, Directory.GetFileSystemEntries(dir));
 
                 Ui.Press(form, Keys.G | Keys.Control);
-                Click(panel.Controls["m_lbxObjCreated"].Controls.Cast<Control>().First(c => c.Text == ">"));
-                Click(panel.Controls["m_btnOK"]);
+                Ui.Click(panel.Controls["m_lbxObjCreated"].Controls.Cast<Control>().First(c => c.Text == ">"));
+                Ui.Click(panel.Controls["m_btnOK"]);
                 Assert.True(form.Controls.Contains(form.MainScreen));
                 Program.Settings = new Settings();
                 form.Close();
@@ -175,8 +145,8 @@ namespace Retro.Tests
         [Fact]
         public void AudioEditorGetsARenderedWav()
         {
-            string dir = TempDir(), log = Path.Combine(dir, "args");
-            string editor = Script(Path.Combine(dir, "editor"), log);
+            string dir = Ui.TempDir(), log = Path.Combine(dir, "args");
+            string editor = Ui.Script(Path.Combine(dir, "editor"), log);
             Ui.Run(() =>
             {
                 MainForm form = WithSound();
@@ -194,7 +164,7 @@ namespace Retro.Tests
                 form.Close();
             });
 
-            string wav = Assert.Single(Lines(log));
+            string wav = Assert.Single(Ui.Lines(log));
             Assert.Equal("Character_Bumper.wav", Path.GetFileName(wav));
             Assert.True(ReadAudio(wav).Item2 > 0.1f);
         }

@@ -18,7 +18,7 @@ namespace Retro.Tests
         static string FakeOpener(string dir)
         {
             string log = Path.Combine(dir, "opened");
-            FileJobsTests.Script(Path.Combine(dir, "xdg-open"), log);
+            Ui.Script(Path.Combine(dir, "xdg-open"), log);
             Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
             return log;
         }
@@ -46,9 +46,9 @@ namespace Retro.Tests
                 {
                     Ui.Press(form, Keys.I | Keys.Control);
                     while (!page.Visible)
-                        FileJobsTests.Click(screen.Controls["m_btnNext"]);
-                    FileJobsTests.Click(plus);
-                    FileJobsTests.Click(screen.Controls[button]);
+                        Ui.Click(screen.Controls["m_btnNext"]);
+                    Ui.Click(plus);
+                    Ui.Click(screen.Controls[button]);
                     Assert.True(form.Controls.Contains(form.MainScreen));
                     Assert.Equal(button == "m_btnOK" ? 6u : 5u, Program.Settings.NumVariations);
                 }
@@ -66,7 +66,7 @@ namespace Retro.Tests
         [Fact]
         public void HelpOpensTheManualOrSaysNotFound()
         {
-            string log = FakeOpener(FileJobsTests.TempDir());
+            string log = FakeOpener(Ui.TempDir());
             string manual = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "DSP Retro Manual (EN).pdf");
             List<string> shown = null;
             Ui.Run(() =>
@@ -80,7 +80,7 @@ namespace Retro.Tests
             });
 
             Assert.Contains("Not found", Assert.Single(shown));
-            Assert.Equal(new[] { manual }, FileJobsTests.Lines(log));
+            Assert.Equal(new[] { manual }, Ui.Lines(log));
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Retro.Tests
         [Fact]
         public void CreditsHoverLinksAndBack()
         {
-            string log = FakeOpener(FileJobsTests.TempDir());
+            string log = FakeOpener(Ui.TempDir());
             Ui.Run(() =>
             {
                 MainForm form = Ui.PastLicence();
@@ -107,12 +107,12 @@ namespace Retro.Tests
                 Mouse(screen, "OnMouseClick", maker);
                 Mouse(screen.Controls.OfType<PictureBox>().Single(), "OnMouseClick", Point.Empty);
 
-                FileJobsTests.Click(screen.Controls["m_btnBack"]);
+                Ui.Click(screen.Controls["m_btnBack"]);
                 Assert.True(form.Controls.Contains(form.MainScreen) && !form.Controls.Contains(screen));
                 form.Close();
             });
 
-            Assert.Equal(new[] { "http://vendor.example/?page_id=28", "http://www.maker-studio.example" }, FileJobsTests.Lines(log, 2).OrderBy(l => l));
+            Assert.Equal(new[] { "http://vendor.example/?page_id=28", "http://www.maker-studio.example" }, Ui.Lines(log, 2).OrderBy(l => l));
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -82,20 +84,13 @@ namespace Retro.Tests
         {
             var shown = new List<string>();
             var queue = new Queue<DialogResult>(answers);
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            WhileTicking(body, form =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!form.Modal || !form.Visible || form.DialogResult != DialogResult.None)
-                        continue;
-                    shown.Add(form.Text + ": " + string.Join(" ", AllTexts(form)));
-                    form.DialogResult = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
-                }
-            };
-            timer.Start();
-            try { body(); }
-            finally { timer.Stop(); timer.Dispose(); }
+                if (form.DialogResult != DialogResult.None)
+                    return;
+                shown.Add(form.Text + ": " + string.Join(" ", AllTexts(form)));
+                form.DialogResult = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
+            });
             return shown;
         }
 
@@ -105,17 +100,27 @@ namespace Retro.Tests
         /// </summary>
         public static void Choosing(Action body, string path)
         {
+            WhileTicking(body, form =>
+            {
+                var controls = form.Controls.Cast<Control>();
+                Button accept = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+                if (accept == null)
+                    return;
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                accept.PerformClick();
+            });
+        }
+
+        /// <summary>Runs body while a timer hands every visible modal form to answer.</summary>
+        static void WhileTicking(Action body, Action<Form> answer)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    var controls = form.Controls.Cast<Control>();
-                    Button accept = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-                    if (!form.Modal || !form.Visible || accept == null)
-                        continue;
-                    controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                    accept.PerformClick();
+                    if (form.Modal && form.Visible)
+                        answer(form);
                 }
             };
             timer.Start();
@@ -172,6 +177,35 @@ namespace Retro.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "retro-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Writes an executable script that appends its arguments to log, one a line.</summary>
+        public static string Script(string path, string log)
+        {
+            File.WriteAllText(path, "#!/bin/sh\nprintf '%s\\n' \"$@\" >> '" + log + "'\n");
+            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            return path;
+        }
+
+        /// <summary>The lines that started processes write to a log, once there are count.</summary>
+        public static string[] Lines(string log, int count = 1)
+        {
+            for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++)
+                Thread.Sleep(100);
+            return File.ReadAllLines(log);
+        }
+
+        /// <summary>Clicks a button or any control as its Click event does.</summary>
+        public static void Click(Control control)
+        {
+            Call(control, "OnClick", EventArgs.Empty);
         }
 
         /// <summary>Moves the mouse to a point of the control and clicks it there.</summary>
