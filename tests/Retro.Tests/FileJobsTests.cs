@@ -1,10 +1,12 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Retro.CustomControl;
 using Retro.GUI;
+using Retro.Helper;
 using Xunit;
 
 namespace Retro.Tests
@@ -105,29 +107,64 @@ namespace Retro.Tests
             }
         }
 
+        /// <summary>Whether a selector, drawn as the main form draws it, shows its item: light pixels inside its label.</summary>
+        static bool ShowsItem(Control selector)
+        {
+            Rectangle inside = Rectangle.Inflate(selector.Controls.OfType<Label>().Single().Bounds, -1, -1);
+            using (Bitmap bitmap = new Bitmap(selector.Width, selector.Height))
+            {
+                RetroHelper.DrawToBitmap(selector, bitmap, new Rectangle(Point.Empty, selector.Size));
+                return Enumerable.Range(inside.Left, inside.Width).Any(x => Enumerable.Range(inside.Top, inside.Height).Any(y => bitmap.GetPixel(x, y).GetBrightness() > 0.4f));
+            }
+        }
+
         /// <summary>
-        /// Ctrl+G shows the ADX2 exporter. Cancel returns without exporting; OK with a project
-        /// chosen and one cue per sound renders NumVariations files into the project.
+        /// Ctrl+G shows the default exporter inside the export screen: each of the four has its
+        /// project button, OK and Cancel on the screen. ADX2: Cancel returns without exporting;
+        /// with a project chosen its selector shows the item, and OK with one cue per sound
+        /// renders NumVariations files into the project. Wwise: OK exports into a .wproj project.
         /// </summary>
         [Fact]
         public void ExportToTheDefaultExporter()
         {
-            string dir = Ui.TempDir(), project = Path.Combine(dir, "X.atmcproject");
+            string dir = Ui.TempDir(), project = Path.Combine(dir, "X.atmcproject"), wwise = Path.Combine(Ui.TempDir(), "W.wproj");
             File.WriteAllText(project, "<project/>");
+            File.WriteAllText(wwise, "<project/>");
             Ui.Run(() =>
             {
                 MainForm form = WithSound();
-                Program.Settings.DefaultExporter = Settings.Exporter.ADX2;
                 Program.Settings.NumVariations = 2;
-                Ui.Press(form, Keys.G | Keys.Control);
-                Control panel = Assert.IsType<CustomControl.Exporters.ExporterADX2>(Ui.Get<Control>(form, "m_exporterScreen").Controls[0]);
+                Control screen = Ui.Get<Control>(form, "m_exporterScreen"), panel;
+                foreach (Settings.Exporter exporter in new[] { Settings.Exporter.FMOD, Settings.Exporter.GameMaker, Settings.Exporter.Wwise, Settings.Exporter.ADX2 })
+                {
+                    Program.Settings.DefaultExporter = exporter;
+                    Ui.Press(form, Keys.G | Keys.Control);
+                    panel = Assert.Single(screen.Controls.Cast<Control>());
+                    foreach (Control button in panel.Controls.Cast<Control>().Where(c => c.Name.StartsWith("m_btn")))
+                        Assert.True(screen.ClientRectangle.Contains(new Rectangle(panel.Location + (Size)button.Location, button.Size)), exporter + " " + button.Name);
+                    if (exporter == Settings.Exporter.ADX2)
+                        continue;
+                    Ui.Click(panel.Controls["m_btnCnacel"]);
+                    Assert.True(form.Controls.Contains(form.MainScreen));
+                }
+                panel = Assert.IsType<CustomControl.Exporters.ExporterADX2>(screen.Controls[0]);
                 Ui.Choosing(() => Ui.Click(panel.Controls["m_btnProject"]), project);
                 Ui.Click(panel.Controls["m_btnCnacel"]);
                 Assert.True(form.Controls.Contains(form.MainScreen));
                 Assert.Equal(new[] { project }, Directory.GetFileSystemEntries(dir));
 
                 Ui.Press(form, Keys.G | Keys.Control);
-                Ui.Click(panel.Controls["m_lbxObjCreated"].Controls.Cast<Control>().First(c => c.Text == ">"));
+                Control objectCreated = panel.Controls["m_lbxObjCreated"];
+                Assert.True(ShowsItem(objectCreated));
+                Ui.Click(objectCreated.Controls.Cast<Control>().First(c => c.Text == ">"));
+                Assert.True(ShowsItem(objectCreated));
+                Ui.Click(panel.Controls["m_btnOK"]);
+                Assert.True(form.Controls.Contains(form.MainScreen));
+
+                Program.Settings.DefaultExporter = Settings.Exporter.Wwise;
+                Ui.Press(form, Keys.G | Keys.Control);
+                panel = screen.Controls[0];
+                Ui.Choosing(() => Ui.Click(panel.Controls["m_btnProjectPath"]), wwise);
                 Ui.Click(panel.Controls["m_btnOK"]);
                 Assert.True(form.Controls.Contains(form.MainScreen));
                 Program.Settings = new Settings();
@@ -136,6 +173,9 @@ namespace Retro.Tests
 
             Assert.Equal(new[] { "Character_Bumper_01.wav", "Character_Bumper_02.wav" }, Directory.GetFiles(Path.Combine(dir, "Materials")).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal(2, System.Xml.Linq.XDocument.Load(Path.Combine(dir, "CueSheets", "CueSheet_0.xml")).Root.Elements("Cue").Count());
+            string wwiseDir = Path.GetDirectoryName(wwise);
+            Assert.Equal(new[] { "Character_Bumper_01.wav", "Character_Bumper_02.wav" }, Directory.GetFiles(Path.Combine(wwiseDir, "Originals", "SFX")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(2, System.Xml.Linq.XDocument.Load(Path.Combine(wwiseDir, "Actor-Mixer Hierarchy", "sample work unit.wwu")).Descendants("Sound").Count());
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Retro.Helper
         public static PrivateFontCollection s_Fonts = GetFontCollection();
         /// <summary>
         /// Running under Mono, whose drawing and shell differ from Windows in GetFont,
-        /// DrawToBitmap and OpenWithSystem.
+        /// GetSystemDefaultFont, DrawToBitmap and OpenWithSystem.
         /// </summary>
         private static readonly bool s_IsMono = Type.GetType("Mono.Runtime") != null;
 
@@ -83,6 +83,12 @@ namespace Retro.Helper
         //システムフォントを使用するとき
         public static Font GetSystemDefaultFont(float fontSize)
         {
+            // Under Mono the default family is DejaVu Sans: at 12 points its line does not fit
+            // whole in the 18 pixels inside the 20-pixel selector labels, where Mono then draws no
+            // text, and its underscore falls below the text boxes. At one point less both show.
+            // The buttons' 8 points already show and stay.
+            if (s_IsMono && fontSize > 8)
+                fontSize -= 1;
             return new Font(SystemFonts.DefaultFont.FontFamily, fontSize);
         }
 

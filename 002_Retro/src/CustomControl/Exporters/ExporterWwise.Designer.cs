@@ -354,7 +354,7 @@ namespace Retro.CustomControl.Exporters
             // ExporterWwise
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Black;
             this.Controls.Add(this.m_btnCnacel);
             this.Controls.Add(this.m_btnOK);
