@@ -193,6 +193,12 @@ namespace Retro
         {
             this.Size = consoleSize;
 
+            // The bitmap of the previous skin is released before the new one replaces it.
+            if (m_formBitmap != null)
+            {
+                m_formBitmapGraphics.Dispose();
+                m_formBitmap.Dispose();
+            }
             m_formBitmap = new Bitmap(this.Width, this.Height);
             m_formBitmapGraphics = Graphics.FromImage(m_formBitmap);
             m_formBitmapGraphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -551,7 +557,12 @@ namespace Retro
 
 
                 string probablyError = string.Empty;
-                AudioExporter.Export(wavFileFullPath, options, out probablyError);
+                if (!AudioExporter.Export(wavFileFullPath, options, out probablyError))
+                {
+                    InScreenDialogBox popUpWindow = new InScreenDialogBox(InScreenDialogBox.MessageType.Warning, probablyError, RetroStrings.PopUpWindowTitle_Error, new Size(400, 200));
+                    popUpWindow.Location = RetroHelper.GetInScreenMessageBoxLocation(this.Location, S_ScreenLocation, popUpWindow.Size);
+                    popUpWindow.ShowDialog();
+                }
             }
 
 

@@ -101,13 +101,13 @@ namespace Retro
         }
 
         /// <summary>
-        /// OpenExisting throws when no mutex of that name exists. Any exception here is taken to
-        /// mean this is the first copy, which then creates and owns the mutex.
+        /// OpenExisting throws when no mutex of that name exists. The copy that then creates the
+        /// mutex is the first and owns it; one that finds it made meanwhile by another is not.
         /// </summary>
         private static bool IsSingleInstance()
         {
             try { Mutex.OpenExisting("DSPRetro"); }
-            catch { _m = new Mutex(true, "DSPRetro"); return true; }
+            catch { bool created; _m = new Mutex(true, "DSPRetro", out created); return created; }
             return false;
         }
         public static Point FormLocation;
@@ -146,11 +146,13 @@ namespace Retro
         }
         static void ProcessThrException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            // Only FileNotFoundException gets a message, followed by exit code 0.
+            // Only FileNotFoundException gets a message, followed by exit code 0. Any other is
+            // written to the log.
             if (e.Exception is FileNotFoundException) {
                 MessageBox.Show("Missing files, could not start program. Error code: 100.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Environment.Exit(0);
             }
+            Logger.AddLogString(RetroLogger.LogKind.Debug, e.Exception.ToString());
         }
         #region Progress
         /// <summary>

@@ -38,6 +38,8 @@ namespace Retro.Tests
                 Assert.Equal("Fall", form.MainScreen.SelectedSound);
                 Assert.Equal(Patch(form).MetaParameters.Select(m => m.Name), Sliders(form).Select(s => s.ParamName));
                 Assert.True(Ui.Get<SoundManager>(categories, "m_soundManager").HasBackground);
+                form.MainScreen.AddSliders(0, new tsugiSynth.MetaParameter[0]);    // a sound with no parameters
+                Assert.Empty(Sliders(form));
 
                 Ui.Press(form, Keys.Up);
                 Assert.Equal("Weapons", form.MainScreen.SelectedCategory);

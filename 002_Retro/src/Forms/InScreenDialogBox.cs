@@ -280,6 +280,8 @@ namespace Retro.Forms
             {
                 g.DrawImage(source, i, 0);
             }
+            g.Dispose();
+            source.Dispose();
             return tmp;
         }
 
@@ -302,6 +304,8 @@ namespace Retro.Forms
             {
                 g.DrawImage(source, 0, i);
             }
+            g.Dispose();
+            source.Dispose();
             return tmp;
         }
 

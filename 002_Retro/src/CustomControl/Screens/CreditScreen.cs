@@ -114,6 +114,7 @@ namespace Retro.CustomControl.Screens
                     // image.
                     Bitmap bitmap = new Bitmap( type, name.Replace( "Retro.", "" ) );
                     this.m_imageDataDictionary[hoverIndex].Location = RetroHelper.SizeToPoint( bitmap.Size );
+                    bitmap.Dispose();
                 }
             }
         }

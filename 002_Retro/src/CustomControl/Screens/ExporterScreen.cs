@@ -84,9 +84,11 @@ namespace Retro.CustomControl.Screens
         public void DrawingByGraphics( Graphics graphics )
         {
             // Snapshot of this control, drawn onto the caller's surface at the screen's location.
-            Bitmap bitmap = new Bitmap( this.Width, this.Height );
-            RetroHelper.DrawToBitmap( this, bitmap, new Rectangle( 0, 0, this.Width, this.Height ) );
-            graphics.DrawImage( bitmap, this.Location.X, this.Location.Y, bitmap.Width, bitmap.Height );
+            using( Bitmap bitmap = new Bitmap( this.Width, this.Height ) )
+            {
+                RetroHelper.DrawToBitmap( this, bitmap, new Rectangle( 0, 0, this.Width, this.Height ) );
+                graphics.DrawImage( bitmap, this.Location.X, this.Location.Y, bitmap.Width, bitmap.Height );
+            }
         }
 
         public System.Windows.Forms.DialogResult ConfirmClose( Point formLocation )

@@ -274,6 +274,7 @@ namespace Retro.CustomControl.Screens
             foreach ( RetroRandomRangeSlider slider in storingDataSlider )
             {
                 Controls.Remove(slider);
+                slider.Dispose();
             }
 
             // 新規でロードした同じカテゴリのサウンドのスライダをSliderTemporaryStoredManagerから取得
@@ -320,8 +321,8 @@ namespace Retro.CustomControl.Screens
                 // 一番目のスライダを保持
                 if ( firstSlider == null )
                 {
-                    // Only the first slider created is kept. The Focus call after the loop needs
-                    // at least one parameter; with zero, firstSlider is still null there.
+                    // Only the first slider created is kept. With zero parameters firstSlider
+                    // stays null and nothing takes the focus after the loop.
                     firstSlider = slider;
                 }
 
@@ -330,7 +331,10 @@ namespace Retro.CustomControl.Screens
             }
 
             // 一番の最初のスライダにフォーカスを設定
-            firstSlider.Focus();
+            if ( firstSlider != null )
+            {
+                firstSlider.Focus();
+            }
         }
 
         //=====================================================================
@@ -689,6 +693,7 @@ namespace Retro.CustomControl.Screens
             foreach ( RetroRandomRangeSlider controlDeleteTarget in storingDataSlider )
             {
                 this.Controls.Remove(controlDeleteTarget);
+                controlDeleteTarget.Dispose();
             }
         }
 

@@ -85,7 +85,10 @@ namespace Retro.CustomControl.Screens
                     //ロゴなら
                     if (resourceName.Contains("Logo.png"))
                     {
-                        m_animationDataArray = GetAnimationDataArray(new Bitmap(typeof(MainForm), resourceName.Replace("Retro.", "")));
+                        using (Bitmap logo = new Bitmap(typeof(MainForm), resourceName.Replace("Retro.", "")))
+                        {
+                            m_animationDataArray = GetAnimationDataArray(logo);
+                        }
 
                     }//コピーライト情報なら
                     else if (resourceName.Contains("Copyright.png"))
@@ -101,12 +104,18 @@ namespace Retro.CustomControl.Screens
                     {
                         // Only the Size of this bitmap is used; it is turned into the drawing
                         // origin of the logo.
-                        m_logoDrawLocation = RetroHelper.SizeToPoint(new Bitmap(typeof(MainForm), resourceName.Replace("Retro.", "")).Size);
+                        using (Bitmap point = new Bitmap(typeof(MainForm), resourceName.Replace("Retro.", "")))
+                        {
+                            m_logoDrawLocation = RetroHelper.SizeToPoint(point.Size);
+                        }
 
                     }//コピーライト情報なら
                     else if (resourceName.Contains("Copyright.png"))
                     {
-                        m_copyrightDrawLocation = RetroHelper.SizeToPoint(new Bitmap(typeof(MainForm), resourceName.Replace("Retro.", "")).Size);
+                        using (Bitmap point = new Bitmap(typeof(MainForm), resourceName.Replace("Retro.", "")))
+                        {
+                            m_copyrightDrawLocation = RetroHelper.SizeToPoint(point.Size);
+                        }
                     }
 
                 }

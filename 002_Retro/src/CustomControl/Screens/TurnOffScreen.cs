@@ -80,8 +80,11 @@ namespace Retro.CustomControl.Screens
         /// <param name="graphics">Fromで指定されのgraphics</param>
         public void DrawingByGraphics(Graphics graphics)
         {
-            // A newly faded copy of the source image is built for every draw.
-            graphics.DrawImage(GetDrawingImage(), new Rectangle(Location, Size));
+            // A newly faded copy of the source image is built for every draw, and released after it.
+            using (Image image = GetDrawingImage())
+            {
+                graphics.DrawImage(image, new Rectangle(Location, Size));
+            }
         }
 
         /// <summary>
@@ -139,6 +142,7 @@ namespace Retro.CustomControl.Screens
                 GraphicsUnit.Pixel,
                 imgAttribute);
             g.Dispose();
+            imgAttribute.Dispose();
 
             return newImage;
         }
