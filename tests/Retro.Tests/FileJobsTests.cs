@@ -178,6 +178,49 @@ namespace Retro.Tests
             Assert.Equal(2, System.Xml.Linq.XDocument.Load(Path.Combine(wwiseDir, "Actor-Mixer Hierarchy", "sample work unit.wwu")).Descendants("Sound").Count());
         }
 
+        /// <summary>An FMOD Studio project with the given audio bin folders.</summary>
+        static string FmodProject(params string[] folders)
+        {
+            string dir = Ui.TempDir(), metadata = Path.Combine(dir, "Metadata", "AudioFolder");
+            Directory.CreateDirectory(metadata);
+            File.WriteAllText(Path.Combine(metadata, "folders.xml"), "<objects>" + string.Concat(folders.Select(f =>
+                "<object class=\"AudioFolder\" id=\"{" + Guid.NewGuid() + "}\"><property name=\"name\"><value>" + f + "</value></property></object>")) + "</objects>");
+            File.WriteAllText(Path.Combine(dir, "P.fspro"), "<project/>");
+            return Path.Combine(dir, "P.fspro");
+        }
+
+        /// <summary>
+        /// The exporters' own controls: a radio group built with a checked box reports that box;
+        /// FMOD's audio bin folder selector shows each chosen project's folders from the first,
+        /// also when it stood past the end of the new project's list.
+        /// </summary>
+        [Fact]
+        public void ExporterControlsReportWhatTheyShow()
+        {
+            string three = FmodProject("a", "b"), two = FmodProject("c");
+            Ui.Run(() =>
+            {
+                var boxes = new[] { new RadioButton { Name = "first" }, new RadioButton { Name = "second", Checked = true, TabIndex = 1 } };
+                var group = new RetroRadioButton(() => { }, boxes.ToList(), "group", true);
+                Assert.True(group.HasChecked);
+                Assert.Equal("second", group.CheckedButtonName);
+
+                MainForm form = WithSound();
+                Program.Settings.DefaultExporter = Settings.Exporter.FMOD;
+                Ui.Press(form, Keys.G | Keys.Control);
+                Control panel = Ui.Get<Control>(form, "m_exporterScreen").Controls[0];
+                var folders = (RetroSelector)panel.Controls["m_lbxAudioBinFolder"];
+                Ui.Choosing(() => Ui.Click(panel.Controls["m_btnProjectPath"]), three);
+                Ui.Click(folders.Controls.Cast<Control>().First(c => c.Text == "<"));
+                Assert.Equal("b", folders.SelectedItem);
+                Ui.Choosing(() => Ui.Click(panel.Controls["m_btnProjectPath"]), two);
+                Assert.Equal("/", folders.SelectedItem);
+                Ui.Click(panel.Controls["m_btnCnacel"]);
+                Program.Settings = new Settings();
+                form.Close();
+            });
+        }
+
         /// <summary>
         /// Ctrl+E: no editor and a missing editor show their dialogs; an editor is started with
         /// a rendered temporary .wav.

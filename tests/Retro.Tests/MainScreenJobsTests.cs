@@ -99,6 +99,17 @@ namespace Retro.Tests
                 Assert.Equal(wheel.Volume, Ui.Get<float>(Program.Engine, "m_volume"));
                 Ui.Click(wheel, 2, 40);                 // a click on the wheel sets it at once
                 Assert.Equal(volume, Ui.Get<float>(Program.Engine, "m_volume"));
+                // A drag on the wheel steps once per 3 pixels moved up or down, and sets it at once.
+                Ui.Call(wheel, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 40, 0));
+                Ui.Call(wheel, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 10, 43, 0));
+                float down = wheel.Volume;
+                Assert.True(down < volume);
+                Assert.Equal(down, Ui.Get<float>(Program.Engine, "m_volume"));
+                Ui.Call(wheel, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 12, 43, 0));
+                Assert.Equal(down, wheel.Volume);
+                Ui.Call(wheel, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 12, 40, 0));
+                Assert.Equal(volume, Ui.Get<float>(Program.Engine, "m_volume"));
+                Ui.Call(wheel, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 12, 40, 0));
                 form.Close();
             });
         }

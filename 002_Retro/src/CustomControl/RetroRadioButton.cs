@@ -70,6 +70,9 @@ namespace Retro.CustomControl
                 rtr.SelectedChanged += rcb_SelectedChanged;
 
                 Controls.Add(rtr);
+                // A box checked from the start is reported as a clicked one is.
+                if (rtr.IsSelected)
+                    rcb_SelectedChanged(rtr);
             }
             IsActive = isEnable;
         }

@@ -203,14 +203,19 @@ namespace Retro.CustomControl
             }
         }
         /// <summary>
-        /// Rebuilds all children from scratch while keeping the current index, which must still be
-        /// in range for the new list when it has two or more items.
+        /// Rebuilds all children from scratch in the current active state, keeping the current
+        /// index while it is in range for the new list and going back to the first item when not.
         /// </summary>
         public void SetNewItemList(params string[] list)
         {
             m_list = list;
+            if (m_list != null && m_currentIndex >= m_list.Length)
+                m_currentIndex = 0;
+            foreach (Control c in Controls.Cast<Control>().ToList())
+                c.Dispose();
             this.Controls.Clear();
             AddControls(m_mainformDrawing, m_textFont, m_buttonFont);
+            StateChange();
         }
         private void nextButton_Click(object sender, EventArgs e)
         {

@@ -49,7 +49,8 @@ namespace Retro.CustomControl
                 {
                     // Removing "Retro." makes the name relative to MainForm's namespace for
                     // Bitmap(Type, string).
-                    this.Location = new Bitmap(type, resource.Replace("Retro.", "")).Size.SizeToPoint();
+                    using (Bitmap drawPoint = new Bitmap(type, resource.Replace("Retro.", "")))
+                        this.Location = drawPoint.Size.SizeToPoint();
                     break;
                 }
             }
@@ -110,15 +111,15 @@ namespace Retro.CustomControl
         }
 
         /// <summary>
-        /// Returns to Hover since the cursor is still over the button. ButtonAction is raised after
-        /// the redraw request, for any mouse button.
+        /// Returns to Hover when released over the button, else to Normal. ButtonAction is raised
+        /// after the redraw request, for any mouse button released over the button.
         /// </summary>
         private void RetroTsugiButton_MouseUp(object sender, MouseEventArgs e)
         {
-            m_imgCurrent = m_imgHover;
+            m_imgCurrent = ClientRectangle.Contains(e.Location) ? m_imgHover : m_imgNormal;
             m_mainformDrawing.Invoke();
 
-            if (ButtonAction != null)
+            if (ButtonAction != null && ClientRectangle.Contains(e.Location))
                 ButtonAction();
         }
     }

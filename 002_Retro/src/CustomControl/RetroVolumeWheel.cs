@@ -149,7 +149,8 @@ namespace Retro.CustomControl
         private void SetLocation()
         {
             // The DrawPoint image's pixel size is used as the location.
-            this.Location = new Bitmap(typeof(MainForm), "Resources.DrawPoint.VolumeWheel.png").Size.SizeToPoint();
+            using (Bitmap drawPoint = new Bitmap(typeof(MainForm), "Resources.DrawPoint.VolumeWheel.png"))
+                this.Location = drawPoint.Size.SizeToPoint();
         }
 
         /// <summary>
@@ -279,6 +280,7 @@ namespace Retro.CustomControl
             
             //カーソルを戻す
             Cursor = Cursors.Default;
+            m_mainformDrawing.Invoke();
         }
 
         //マウスホイールを動かしたとき
@@ -353,11 +355,10 @@ namespace Retro.CustomControl
             {
                 if (m_bIsMoveWheel)
                 {
-                    // The base point is not moved, so each time the vertical distance hits a
-                    // multiple of 3 it steps once more. Example: press at y 50, move to 47 for +1,
-                    // then 44 for +1 again. Back at 50 nothing changes. Dragging does not raise
-                    // VolumeChange.
-                    if (Math.Abs(e.Y - m_mouseMoveBasePosition.Y) % 3 == 0)
+                    // Each step moves the base point to the cursor, so every 3 pixels up or down
+                    // step once. Example: press at y 50, move to 47 for +1, then 44 for +1 again.
+                    // Back at 47 gives -1, and sideways moves change nothing.
+                    if (Math.Abs(e.Y - m_mouseMoveBasePosition.Y) >= 3)
                     {
                         if (e.Y < m_mouseMoveBasePosition.Y)
                         {
@@ -367,6 +368,7 @@ namespace Retro.CustomControl
                         {
                             m_currentVolume--;
                         }
+                        m_mouseMoveBasePosition = e.Location;
 
 
                         if (m_currentVolume >= m_wheelImageArray.Length)
@@ -374,6 +376,9 @@ namespace Retro.CustomControl
 
                         if (m_currentVolume < 0)
                             m_currentVolume = 0;
+
+                        if (VolumeChange != null)
+                            VolumeChange();
 
                         m_mainformDrawing.Invoke();
                     }

@@ -130,6 +130,7 @@ namespace Retro.CustomControl.Exporters
                     InScreenDialogBox.SizeSate.Minimum);
                 message.Location = RetroHelper.GetInScreenMessageBoxLocation(Program.FormLocation, m_screenLocation, message.Size);
                 message.ShowDialog();
+                message.Dispose();
                 return;
             }
 

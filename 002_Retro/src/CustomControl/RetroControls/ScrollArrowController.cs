@@ -112,14 +112,14 @@ namespace Retro.CustomControl.RetroControls
                     {
                         // Only the size of the position bitmap is used; it becomes the arrow's
                         // drawing point.
-                        upArrowLocation = RetroHelper.SizeToPoint(
-                                new Bitmap(mainRetroType, resourceName.Replace("Retro.", "")).Size);
+                        using (Bitmap drawPoint = new Bitmap(mainRetroType, resourceName.Replace("Retro.", "")))
+                            upArrowLocation = RetroHelper.SizeToPoint(drawPoint.Size);
 
                     }//下向き
                     else if (resourceName.Contains("Down.png"))
                     {
-                        downArrowLocation = RetroHelper.SizeToPoint(
-                            new Bitmap(mainRetroType, resourceName.Replace("Retro.", "")).Size);
+                        using (Bitmap drawPoint = new Bitmap(mainRetroType, resourceName.Replace("Retro.", "")))
+                            downArrowLocation = RetroHelper.SizeToPoint(drawPoint.Size);
                     }
 
                 }//画像データの場合
