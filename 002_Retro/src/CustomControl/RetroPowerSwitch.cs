@@ -40,7 +40,8 @@ namespace Retro.CustomControl
             // The size of the DrawPoint image is the switch's place on the form; the three
             // console images share one size.
             System.Type type = typeof(MainForm);
-            this.Location = new Bitmap(type, "Resources.DrawPoint.PowerSwitch.png").Size.SizeToPoint();
+            using (Bitmap drawPoint = new Bitmap(type, "Resources.DrawPoint.PowerSwitch.png"))
+                this.Location = drawPoint.Size.SizeToPoint();
             m_imgOn = new Bitmap(type, "Resources.Console.PowerSwitch.On.png");
             m_imgOff = new Bitmap(type, "Resources.Console.PowerSwitch.Off.png");
             m_imgHover = new Bitmap(type, "Resources.Console.PowerSwitch.Hover.png");

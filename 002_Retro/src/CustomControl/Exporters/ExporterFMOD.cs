@@ -102,6 +102,7 @@ namespace Retro.CustomControl.Exporters
                 InScreenDialogBox box = new InScreenDialogBox(InScreenDialogBox.MessageType.Warning, RetroStrings.FMODExport_NotFMODProj, RetroStrings.PopUpWindowTitle_Error, InScreenDialogBox.SizeSate.Minimum);
                 box.Location = RetroHelper.GetInScreenMessageBoxLocation(Program.FormLocation, m_screenLocation, box.Size);
                 box.ShowDialog();
+                box.Dispose();
                 return;
             }
 

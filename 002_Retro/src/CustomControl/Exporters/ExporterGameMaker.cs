@@ -147,6 +147,7 @@ namespace Retro.CustomControl.Exporters
                 notSupportProject.Location = Helper.RetroHelper.GetInScreenMessageBoxLocation(Program.FormLocation, m_screenLocation, notSupportProject.Size);
 
                 notSupportProject.ShowDialog();
+                notSupportProject.Dispose();
                 // An invalid pick returns without clearing m_bHasValidProject, so a project
                 // accepted earlier stays selected and OK stays enabled.
                 return;

@@ -131,6 +131,7 @@ namespace Retro.CustomControl.Exporters
                                                                                     m_screenLocation,
                                                                                     inScreenDialog.Size);
                 inScreenDialog.ShowDialog();
+                inScreenDialog.Dispose();
                 return;
             }
 
