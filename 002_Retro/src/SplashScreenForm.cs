@@ -134,10 +134,11 @@ namespace Retro
             Rectangle boundRect = shadowRect;
             boundRect.Inflate(blur, blur);
             // Example: a 100x50 source, blur 2 and distance (3, 3) give a shadow at (3,3,100,50),
-            // bounds (1,1,104,54) and a union of (0,0,105,55). baseOffset is then (5, 5).
+            // bounds (1,1,104,54) and a union of (0,0,105,55). baseOffset is then (0, 0), while
+            // distance (-3, -3) gives (5, 5).
             Rectangle unionRect = Rectangle.Union(srcRect, boundRect);
-            baseOffset.X = unionRect.Width - srcRect.Width;
-            baseOffset.Y = unionRect.Height - srcRect.Height;
+            baseOffset.X = srcRect.X - unionRect.X;
+            baseOffset.Y = srcRect.Y - unionRect.Y;
             // Create unionBmp having the same size to unionRect 
             Bitmap unionBmp = new Bitmap(unionRect.Width, unionRect.Height, PixelFormat.Format32bppArgb);
             try
@@ -145,11 +146,11 @@ namespace Retro
                 // extract each bitmap.
                 BitmapData toLock = unionBmp.LockBits(new Rectangle(0, 0, unionRect.Width, unionRect.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
                 BitmapData fromLock = srcBmp.LockBits(srcRect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-                byte* toScan0 = (byte*)toLock.Scan0 + (shadowRect.Y - unionRect.Y) * toLock.Stride + (shadowRect.X - unionRect.X) * 4;
+                byte* toScan0 = (byte*)toLock.Scan0 + (boundRect.Y - unionRect.Y) * toLock.Stride + (boundRect.X - unionRect.X) * 4;
                 byte* fromScan0 = (byte*)fromLock.Scan0 + (-blur - blur) * fromLock.Stride + (-blur - blur) * 4;
 
-                int width = shadowRect.Width;
-                int height = shadowRect.Height;
+                int width = boundRect.Width;
+                int height = boundRect.Height;
                 int widthOfMapBmp = srcBmp.Width;
                 int heightOfMapBmp = srcBmp.Height;
                 // The number of samples in a full window. Blur 2 gives 5x5 = 25.
@@ -171,8 +172,10 @@ namespace Retro
                         int blurPixel = 0;
                         byte* fromPixel_ForYY = fromPixel_ForY;
                         // The window spans the 2*blur+1 rows and columns ending at the current
-                        // pixel. Samples outside the source still advance the pointer so the next
-                        // row or column stays aligned, and they add zero to the sum.
+                        // pixel's index; the bounds start blur pixels before the shadow, so it is
+                        // centred on the source pixel shadowed here. Samples outside the source
+                        // still advance the pointer so the next row or column stays aligned, and
+                        // they add zero to the sum.
                         for (int yyy = yy - blur - blur; yyy <= yy; yyy++)
                         {
                             // Out of bitmap

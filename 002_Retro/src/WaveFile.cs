@@ -24,6 +24,7 @@ namespace Retro
     public enum WaveFormat
     {
       WAVE_FORMAT_PCM = 1,
+      WAVE_FORMAT_IEEE_FLOAT = 3,
       WAVE_FORMAT_EXTENSIBLE = 65534
     }
 
@@ -270,8 +271,8 @@ namespace Retro
       // The pad byte should always be there anyway
       if ((riffSize & 1) == 1) { riffSize--; }
 
-      // Go through the chunks, the first one has to be a "fmt " chunk
-      while (position < riffSize) {
+      // Go through the chunks, the first one has to be a "fmt " chunk; bytes too few for a chunk header end the list
+      while (position + 8 <= riffSize) {
 
         // Read sub-chunk marker.
         tag = new string(binaryReader.ReadChars(4));
@@ -282,15 +283,20 @@ namespace Retro
         // Is it the format part of the wave file?
         if (tag == "fmt ")
         {
-          binaryReader.BaseStream.Seek(2, SeekOrigin.Current);         // Skip 2 bytes (audio format) (offset 0x14 in header)
+          m_format        = binaryReader.ReadUInt16();                 // Offset 0x14 in header
           m_channels      = binaryReader.ReadUInt16();                 // Offset 0x16 in header
           m_sampleRate    = binaryReader.ReadUInt32();                 // Offset 0x18 in header
           binaryReader.BaseStream.Seek(4, SeekOrigin.Current);         // Skip 4 bytes (frame rate) (offset 0x1C in header)
           binaryReader.BaseStream.Seek(2, SeekOrigin.Current);         // Skip 2 bytes (bytes per frame) (offset 0x20 in header)
           m_bitDepth = binaryReader.ReadUInt16();                      // Offset 0x22 in header
 
-          // Extra fields, not used
-          if (chunkSize > 16) {
+          // Extra fields, not used but for the format of an extensible file: the first 2 bytes of its sub-format GUID
+          if ((m_format == (UInt16)WaveFormat.WAVE_FORMAT_EXTENSIBLE) && (chunkSize >= 26)) {
+            binaryReader.BaseStream.Seek(8, SeekOrigin.Current);
+            m_format = binaryReader.ReadUInt16();
+            binaryReader.BaseStream.Seek(chunkSize - 26, SeekOrigin.Current);
+          }
+          else if (chunkSize > 16) {
             binaryReader.BaseStream.Seek(chunkSize - 16, SeekOrigin.Current);
           }
 
@@ -434,7 +440,7 @@ namespace Retro
         bytesToRead               = m_bytes;
         m_lastRead                = LastRead.ReadAll;
         m_numFramesInBlock        = m_numFrames;
-        m_numSamplesInBlock       = m_numSamples;
+        m_numSamplesInBlock       = m_numFrames * m_channels;
       } else {
         bytesToRead               = (uint)(size * m_channels * m_bitDepth / 8);
         m_lastRead                = LastRead.ReadBlock;
@@ -508,6 +514,7 @@ namespace Retro
           float sample = 0;
           for (int j = 0; j < m_channels; j++) {
             int k = 4 * ((i * m_channels) + j);
+            if (m_format == (UInt16)WaveFormat.WAVE_FORMAT_IEEE_FLOAT) { sample += BitConverter.ToSingle(rawData, k); continue; }
             UInt32 s = (UInt32)rawData[k];
             s += (UInt32)rawData[k + 1] << 8;
             s += (UInt32)rawData[k + 2] << 16;
@@ -547,9 +554,11 @@ namespace Retro
           BinaryWriter binaryWriter = null;
           try { binaryWriter = new BinaryWriter(fileStream); } catch { fileStream.Close(); return m_lastResult = Result.CanNotCreateFile; }
 
-          // Number of bytes in one interleaved frame
+          // Number of bytes in one interleaved frame; data read from a file is mixed down to one channel
           m_bitDepth = bitDepth;
-          UInt32 bytesPerFrame = (UInt32)(m_channels * (m_bitDepth / 8)); 
+          UInt16 channels = (m_lastRead == LastRead.NoRead) ? m_channels : (UInt16)1;
+          UInt32 bytesPerFrame = (UInt32)(channels * (m_bitDepth / 8)); 
+          UInt32 dataSize = (UInt32)(m_data.Length * (m_bitDepth / 8));
 
           // Variables and arrays that we use in this function
           char[] riffTag = new char[4] { 'R', 'I', 'F', 'F' };
@@ -572,14 +581,14 @@ namespace Retro
           uint iSWFSize   = (uint)(iSWFValue.Length + 1);
           uint iGNRSize   = GetStringDataSize(iGNRValue);
 
-          uint infoListSize  = (uint)(4 + 8 + GetPaddedSize(iSWCSize) +
+          uint infoListSize  = (uint)(8 + 4 + 8 + GetPaddedSize(iSWCSize) +
                                          8 + GetPaddedSize(iSWFSize) + 
                                          8 + GetPaddedSize(iGNRSize));
 
           // Calculate chunk size
           UInt32 chunkSize = (uint)(4 + 
                                     8 + 16 + 
-                                    8 + m_numFrames * bytesPerFrame +
+                                    8 + GetPaddedSize(dataSize) +
                                     infoListSize);
 
           if (m_channelMask != 0) {
@@ -597,7 +606,7 @@ namespace Retro
           } else {
             binaryWriter.Write((UInt16)WaveFormat.WAVE_FORMAT_EXTENSIBLE);                  // Type of format: 1 for normal wave file, 0xFFFE for extensible wav file
           }
-          binaryWriter.Write(m_channels);                                                   // Number of channels
+          binaryWriter.Write(channels);                                                     // Number of channels
           binaryWriter.Write(m_sampleRate);                                                 // Sample rate
           binaryWriter.Write(m_sampleRate * bytesPerFrame);                                 // For buffer estimation
           binaryWriter.Write((UInt16)(bytesPerFrame));                                      // Bytes per frame (block size)
@@ -609,7 +618,7 @@ namespace Retro
             binaryWriter.Write(KSDATAFORMAT_SUBTYPE_PCM.ToByteArray());                     // GUID: 16 bytes
           }
           binaryWriter.Write(dataTag);                                                      // Data chunk marker
-          binaryWriter.Write(m_numFrames * bytesPerFrame);                                  // Buffer size
+          binaryWriter.Write(dataSize);                                                     // Buffer size
 
           // Convert float samples back to raw data
           for (UInt32 i = 0; i < m_data.Length; i++) {
@@ -631,9 +640,12 @@ namespace Retro
                 break;
 
               case 32:
-                binaryWriter.Write((Int32)(-0.5f + ((float)Int32.MaxValue + 0.5f) * m_data[i]));
+                binaryWriter.Write((Int32)(-0.5 + ((double)Int32.MaxValue + 0.5) * m_data[i]));
                 break;
             }
+          }
+          if (dataSize % 2 == 1) {
+            binaryWriter.Write((byte)0);                                                    // Padding byte
           }
 
 
@@ -731,6 +743,7 @@ namespace Retro
     private UInt32            m_sampleRate;
     private UInt16            m_bitDepth;
     private UInt16            m_channels;
+    private UInt16            m_format;
     private UInt32            m_channelMask;
     private UInt32            m_bytes;
     private UInt32            m_offset;

@@ -208,5 +208,35 @@ namespace Retro.Tests
             Assert.Equal("Character_Bumper.wav", Path.GetFileName(wav));
             Assert.True(ReadAudio(wav).Item2 > 0.1f);
         }
+
+        /// <summary>
+        /// WaveFile reads back what it writes, mixes a stereo file down to mono, reads it again,
+        /// writes a block of it as a mono file of that block, and reads 32-bit float data as floats.
+        /// </summary>
+        [Fact]
+        public void WaveFileReadsWhatItWritesAndFloatFiles()
+        {
+            string dir = Ui.TempDir(), stereo = Path.Combine(dir, "stereo.wav"), mono = Path.Combine(dir, "mono.wav"), floats = Path.Combine(dir, "float.wav");
+            Assert.Equal(WaveFile.Result.Success, new WaveFile(new float[] { 1f, 0.5f, -0.5f, 0f }, 8000, 2).Write(stereo, 32));
+            WaveFile wave = new WaveFile(stereo);
+            Assert.Equal(WaveFile.Result.Success, wave.ReadAll());
+            Assert.Equal(new[] { 0.75f, -0.25f }, wave.Data.Select(v => (float)Math.Round(v, 4)));
+            Assert.Equal(WaveFile.Result.Success, wave.ReadData());
+            Assert.Equal(WaveFile.Result.Success, wave.ReadData(1, 1));
+            Assert.Equal(WaveFile.Result.Success, wave.Write(mono, 16));
+            SF_INFO info = new SF_INFO();
+            sf_close(sf_open(mono, 0x10, ref info));
+            Assert.Equal(new[] { 1L, 1L }, new[] { info.channels, info.frames });
+
+            using (BinaryWriter writer = new BinaryWriter(File.Create(floats)))
+            {
+                writer.Write("RIFF".ToCharArray()); writer.Write(40u); writer.Write("WAVEfmt ".ToCharArray()); writer.Write(16u);
+                writer.Write((ushort)3); writer.Write((ushort)1); writer.Write(8000u); writer.Write(32000u); writer.Write((ushort)4); writer.Write((ushort)32);
+                writer.Write("data".ToCharArray()); writer.Write(4u); writer.Write(-0.25f);
+            }
+            wave = new WaveFile(floats);
+            Assert.Equal(WaveFile.Result.Success, wave.ReadAll());
+            Assert.Equal(new[] { -0.25f }, wave.Data);
+        }
     }
 }

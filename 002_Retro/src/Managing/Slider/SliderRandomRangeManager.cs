@@ -162,6 +162,7 @@ namespace Retro.Managing.Slider
 			drawArea.Y += sliderLocation.Y + drawArea.Height + 2;
 
 			graphics.DrawImage(bitmap, drawArea);
+			bitmap.Dispose();
 		}
 
 		/// <summary>
@@ -362,7 +363,7 @@ namespace Retro.Managing.Slider
 			if (m_rightPosIndexRelative < 0)
 				m_rightPosIndexRelative = 0;
 
-			if (m_rightPosIndexRelative > (m_positionList.Count - 1))
+			if ((m_rightPosIndexRelative + currentIndex) > (m_positionList.Count - 1))
 				m_rightPosIndexRelative = (m_positionList.Count - 1) - currentIndex;
 
 			m_tempLeftPosAdd = 0;

@@ -165,10 +165,10 @@ namespace Retro.Managing.Slider
 			{
 				m_currentStep = m_valueDataList.FindIndex(v =>
 				{
-					// The default goes through the same ToString as the step values, so both
-					// strings are formatted alike. A default matching no step falls back to step 0
-					// below.
-					return v.Value == float.Parse(defaultValue, CultureInfo.InvariantCulture).ToString();
+					// The default goes through the same ToString and Round as the step values, so
+					// both strings are formatted alike. A default matching no step falls back to
+					// step 0 below.
+					return v.Value == ValueData.Round(float.Parse(defaultValue, CultureInfo.InvariantCulture).ToString());
 				});
 			}
 			else
@@ -284,7 +284,7 @@ namespace Retro.Managing.Slider
 			/// <summary>
 			/// 引数で与えられた文字列を小数第二位までに制限する→そのあと返す
 			/// </summary>
-			private string Round(string source)
+			public static string Round(string source)
 			{
 				string ret = source;
 				string[] judge = ret.Split('.');
