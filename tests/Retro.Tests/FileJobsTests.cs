@@ -57,7 +57,7 @@ namespace Retro.Tests
         [Fact]
         public void PatchRoundTripAndLoadError()
         {
-            string dir = Ui.TempDir(), patch = Path.Combine(dir, "coin.dspRetro"), other = Path.Combine(dir, "other.dspRetro");
+            string dir = Ui.TempDir(), patch = Path.Combine(dir, "coin.dspRetro"), other = Path.Combine(dir, "other.dspRetro"), missing = Path.Combine(dir, "missing.dspRetro");
             File.WriteAllText(other, "<other/>");
             Ui.Run(() =>
             {
@@ -74,6 +74,10 @@ namespace Retro.Tests
                 Assert.Equal(saved, Sliders(form));
                 var shown = Ui.Answering(() => Assert.False((bool)Ui.Call(form, "LoadPatch", other)));
                 Assert.Contains(RetroStrings.LoadPatch_ErrorText1 + other, shown.Last());
+                // A patch of an add-on that isn't installed fails to load and leaves the choice as it was.
+                File.WriteAllText(missing, File.ReadAllText(patch).Replace("\"Character\"", "\"Racing\""), System.Text.Encoding.Unicode);
+                Ui.Answering(() => Assert.False((bool)Ui.Call(form, "LoadPatch", missing)));
+                Assert.Equal(saved, Sliders(form));
                 form.Close();
             });
         }

@@ -42,6 +42,7 @@ namespace Retro.Tests
                 Ui.Press(form, Keys.Up);
                 Assert.Equal("Weapons", form.MainScreen.SelectedCategory);
                 Assert.Empty(Sliders(form));
+                Ui.Call(form, "Play");                      // as Space does, with no sound chosen
                 Ui.Press(form, Keys.Control | Keys.Right);  // Weapons has more sounds than slots
                 Ui.Click(form.MainScreen, 50, 50);
                 Assert.Equal("Bomb", form.MainScreen.SelectedSound);
@@ -53,10 +54,36 @@ namespace Retro.Tests
                 Ui.Click(Ui.Get<PictureBox>(arrows, "m_picUpArrow"), 2, 2);
                 Ui.Click(form.MainScreen, 60, 120);
                 Assert.Equal("Weapons", form.MainScreen.SelectedCategory);
+                Ui.Press(form, Keys.Left);                  // the last sound, below the slots shown
+                Assert.Equal(categories.SoundNames.Last(), form.MainScreen.SelectedSound);
+                Assert.Equal(4u, Ui.Get<ScrollManager>(form.MainScreen, "m_scrollManager").GetSoundCurrentScrollPosition("Weapons"));
                 form.Close();
             });
         }
     
+        [Fact]
+        public void CategoryKeysDoNothingWithNoAddOns()
+        {
+            string addOns = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "AddOns");
+            System.IO.Directory.Move(addOns, addOns + ".off");
+            try
+            {
+                System.IO.Directory.CreateDirectory(addOns);
+                Ui.Run(() =>
+                {
+                    var none = new CategoryManager();
+                    Assert.Equal(0, none.NumberOfCategory);
+                    none.MovingSelectedCategoryFromKey(false);
+                    none.MovingSelectedCategoryFromKey(true);
+                });
+            }
+            finally
+            {
+                System.IO.Directory.Delete(addOns);
+                System.IO.Directory.Move(addOns + ".off", addOns);
+            }
+        }
+
         static int Voices(MainForm form)
         {
             return Ui.Get<System.Collections.ICollection>(Patch(form), "m_voices").Count;

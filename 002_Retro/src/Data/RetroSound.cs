@@ -276,7 +276,7 @@ namespace Retro.Data
         {
             // Only the pixel size of the AnimeDrawPoint image is used, as the draw coordinates.
             // Example: an image of 120×40 gives point (120, 40).
-            return new Bitmap(type, m_notUseAgeSoundImageData.AnimeLocation).Size.SizeToPoint();
+            using (Bitmap bitmap = new Bitmap(type, m_notUseAgeSoundImageData.AnimeLocation)) return bitmap.Size.SizeToPoint();
         }
     }
 }

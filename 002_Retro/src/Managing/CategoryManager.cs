@@ -228,7 +228,8 @@ namespace Retro.Managing
 
 					// The image's size carries the position, less one on each axis: a 40x30 image
 					// puts the slot at (39, 29).
-					Point p = RetroHelper.SizeToPoint( new Bitmap( type, point ).Size );
+					Point p;
+					using ( Bitmap bitmap = new Bitmap( type, point ) ) p = RetroHelper.SizeToPoint( bitmap.Size );
 					p.X += -1;
 					p.Y += -1;
 
@@ -344,6 +345,7 @@ namespace Retro.Managing
 
 				dialog.Location = RetroHelper.GetInScreenMessageBoxLocation( Program.FormLocation, MainForm.S_ScreenLocation, dialog.Size );
 				dialog.ShowDialog();
+				dialog.Dispose();
 
 				return false;
 			}
@@ -542,10 +544,15 @@ namespace Retro.Managing
 
 		/// <summary>
 		/// Selects a category and sound by name without raising SelectedCategoryEvent. An unknown
-		/// categoryName makes the indexer throw.
+		/// categoryName or soundName throws before the selection changes.
 		/// </summary>
 		public void SetCategorySoundFromLoadPatch( String categoryName, String soundName )
 		{
+			if ( m_categoryDictionary[categoryName].SoundNames.Contains( soundName ) == false )
+			{
+				throw new KeyNotFoundException( soundName );
+			}
+
 			m_selectionState.SetSelectData( categoryName, false );
 			m_selectionState.SetHoverData( string.Empty, false );
 
@@ -562,6 +569,8 @@ namespace Retro.Managing
 			}
 
 			m_soundManager.SetCurrentDrawNormalImges( m_categoryDictionary[m_selectionState.Select.Current].GetSoundNormalImages() );
+
+			m_categoryTitleImage = m_categoryDictionary[m_selectionState.Select.Current].GetCategoryTitleImage();
 
 			m_selectionState.SetSelectData( m_selectionState.Select.Current, true );
 
@@ -597,7 +606,7 @@ namespace Retro.Managing
 				--selectIndex;
 			}
 
-			if ( selectIndex == -1 )
+			if ( selectIndex < 0 )
 			{
 				return;
 			}

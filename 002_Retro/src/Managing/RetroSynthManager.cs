@@ -134,8 +134,9 @@ namespace Retro.Managing
         public void ReleasePatch()
         {
             // With m_patch null, the next StartPatch has nothing to stop, and it restarts the
-            // engine because of the flag set below.
+            // engine because of the flag set below. KeyOn stays silent until then.
             m_patch = null;
+            m_bSuccessLoadPatch = false;
             Program.Engine.Stop();
             m_bIsEngineStoped = true;
         }

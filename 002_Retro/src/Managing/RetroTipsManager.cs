@@ -72,7 +72,7 @@ namespace Retro.Managing
                 
                 // サイズの取得
                 Size titleSize, tipsSize, drawStringsRect;
-                titleSize       = formGraphics.MeasureString(t.Title, new Font(SystemFonts.DefaultFont, FontStyle.Bold)).ToSize();
+                using (Font titleFont = new Font(SystemFonts.DefaultFont, FontStyle.Bold)) titleSize = formGraphics.MeasureString(t.Title, titleFont).ToSize();
                 tipsSize        = formGraphics.MeasureString(t.Text, SystemFonts.DefaultFont).ToSize();
                 // Width is 2 plus the wider of title and text; height is both heights plus 2. A
                 // title of 80x15 and text of 120x30 give 122x47.
@@ -86,7 +86,7 @@ namespace Retro.Managing
                         // The sizes are reduced by 1 so the one-pixel border fits inside the
                         // bitmap.
                         graphics.DrawRectangle(Pens.Black,      new Rectangle(Point.Empty, new Size(tipsImage.Width - 1, tipsImage.Height - 1)));
-                        graphics.DrawString(t.Title,            new Font(SystemFonts.DefaultFont, FontStyle.Bold), Brushes.Black, 1, 1);
+                        using (Font titleFont = new Font(SystemFonts.DefaultFont, FontStyle.Bold)) graphics.DrawString(t.Title, titleFont, Brushes.Black, 1, 1);
                         graphics.DrawString(t.Text,             SystemFonts.DefaultFont, Brushes.Black, 0f, titleSize.Height);
                     }
 

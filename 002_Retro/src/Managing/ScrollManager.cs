@@ -185,7 +185,10 @@ namespace Retro.Managing
                     if (selectedSoundName == selectedCategorySoundNames[i + m_managingItemOfSoundDictionary[selectedCategoryName].CurrentScrollPosition]) { return; } // サウンドの名前が一致したら終了
                 }
                 // Scrolls one step per pass until the selected sound is inside the visible window.
+                // At the end of the range the offset stays, and the sweep turns back.
+                uint position = m_managingItemOfSoundDictionary[selectedCategoryName].CurrentScrollPosition;
                 m_managingItemOfSoundDictionary[selectedCategoryName].Scrolling(isPositive);
+                if (position == m_managingItemOfSoundDictionary[selectedCategoryName].CurrentScrollPosition) { isPositive = !isPositive; }
             }
         }
     }

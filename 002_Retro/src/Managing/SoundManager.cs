@@ -112,7 +112,8 @@ namespace Retro.Managing
                     // The slot number is the segment just before "png", 3 in the example above; a
                     // non-numeric segment makes int.Parse throw.
                     var intName = int.Parse(reName.Split('.')[reName.Split('.').ToList().IndexOf("png") - 1]);
-                    var location = RetroHelper.SizeToPoint(new Bitmap(type, reName).Size);
+                    Point location;
+                    using (Bitmap bitmap = new Bitmap(type, reName)) location = RetroHelper.SizeToPoint(bitmap.Size);
                     // Every icon is drawn 10 pixels above the position stored in its resource.
                     location.Y = location.Y + -10;
                     // Two resources with the same slot number throw ArgumentException here.
@@ -182,7 +183,7 @@ namespace Retro.Managing
                 var tempList = m_currentDrawImages.ToArray();
                 // Screen slot i shows the image at position i + m_currentScrollPosition; with
                 // scroll 2, slot 0 draws the third image at the third image's size.
-                for (int i = 0; i < m_drawLocationArray.Length && i < m_currentDrawImages.Count; i++)
+                for (int i = 0; i < m_drawLocationArray.Length && i + m_currentScrollPosition < m_currentDrawImages.Count; i++)
                 {
                     graphics.DrawImage(tempList[i + m_currentScrollPosition].Value, new Rectangle(m_drawLocationArray[i], m_imageSizeArray[i + m_currentScrollPosition]));
                 }
@@ -199,7 +200,7 @@ namespace Retro.Managing
             // then sees an empty current hover and restores the previous icon.
             m_selectionState.SetHoverData(string.Empty, false);
 
-            for (int i = 0; i < m_drawLocationArray.Length && i < m_imageSizeArray.Length; i++)
+            for (int i = 0; i < m_drawLocationArray.Length && i + m_currentScrollPosition < m_imageSizeArray.Length; i++)
             {
                 // The hit box takes its position from the screen slot and its size from the
                 // scrolled image, matching what DrawImages paints.
