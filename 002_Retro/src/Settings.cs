@@ -297,7 +297,7 @@ namespace Retro
                 if (pathsKey != null)
                 {
                     // A stored name that is not an Exporter member makes Parse throw.
-                    m_defaultExporter = (Exporter) (Exporter.Parse(typeof(Exporter), (string) pathsKey.GetValue("DefaultExporter", m_defaultExporter)));
+                    m_defaultExporter = (Exporter) (Exporter.Parse(typeof(Exporter), (string) pathsKey.GetValue("DefaultExporter", m_defaultExporter.ToString())));
                     m_defaultAudioFilesFolder = (String) pathsKey.GetValue("DefaultAudioFilesFolder", m_defaultAudioFilesFolder);
                     m_defaultSoundFolder = (String) pathsKey.GetValue("DefaultSoundFolder", m_defaultSoundFolder);
 

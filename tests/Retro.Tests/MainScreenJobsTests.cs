@@ -99,7 +99,10 @@ namespace Retro.Tests
                 Assert.Equal(wheel.Volume, Ui.Get<float>(Program.Engine, "m_volume"));
                 Ui.Click(wheel, 2, 40);                 // a click on the wheel sets it at once
                 Assert.Equal(volume, Ui.Get<float>(Program.Engine, "m_volume"));
-                form.Close();
+                var worker = Ui.Get<System.ComponentModel.BackgroundWorker>(sprite, "m_backgdoundWorker");
+                form.Close();                           // while the animation runs: it stops for good
+                Wait(400, () => !worker.IsBusy);
+                Assert.False(worker.IsBusy);
             });
         }
 
@@ -154,12 +157,52 @@ namespace Retro.Tests
                 Assert.Equal(skins.CurrentSkinImage.Size, form.Size);
                 Ui.Press(form, Keys.NumPad1);
                 Assert.Equal(skins.GetSkinName(1), Program.Settings.SkinName);
+                // A skin whose button lacks its Hover image takes the first skin's button.
+                var second = Ui.Get<System.Collections.IDictionary>(skins, "m_skinDataDic")[skins.GetSkinName(2)];
+                Ui.Call(second, "SetTsugiButtonStream", "Hover", null);
+                Assert.Equal(3, skins.GetCurrentTsugiButtonImages(skins.GetSkinName(2)).Count);
                 Ui.Press(form, Keys.D2);
                 form.Close();
 
                 var saved = new Settings();
                 saved.Read();
                 Assert.Equal(skins.GetSkinName(2), saved.SkinName);
+                // With no DefaultExporter value under Paths, the other values are still read.
+                using (var paths = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Cylerel\DSP Retro\Settings\Paths", true))
+                    paths.DeleteValue("DefaultExporter");
+                saved = new Settings();
+                saved.Read();
+                Assert.Equal(skins.GetSkinName(2), saved.SkinName);
+            });
+        }
+
+        [Fact]
+        public void TheSelectedButtonIsDrawnAtItsSelectPoint()
+        {
+            Ui.Run(() =>
+            {
+                ImageManager images = new SoundImageManager(typeof(MainForm));
+                var buttons = new List<System.Drawing.Image>();
+                foreach (var color in new[] { System.Drawing.Color.Red, System.Drawing.Color.Blue })
+                {
+                    var button = new System.Drawing.Bitmap(4, 4);
+                    using (var g = System.Drawing.Graphics.FromImage(button))
+                        g.Clear(color);
+                    button.Tag = color.Name;
+                    buttons.Add(button);
+                }
+                Ui.Set(images, "m_currentDrawNormalImageList", buttons);
+                Ui.Set(images, "m_drawPointList", new List<System.Drawing.Point> { new System.Drawing.Point(0, 0), new System.Drawing.Point(10, 0) });
+                Ui.Set(images, "m_selectImageDrawPointList", new List<System.Drawing.Point> { new System.Drawing.Point(0, 10), new System.Drawing.Point(10, 10) });
+                images.CurrentSelectName = "Blue";
+                using (var screen = new System.Drawing.Bitmap(20, 20))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(screen))
+                        images.DrawImages(g);
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), screen.GetPixel(1, 1).ToArgb());
+                    Assert.Equal(0, screen.GetPixel(11, 1).ToArgb());
+                    Assert.Equal(System.Drawing.Color.Blue.ToArgb(), screen.GetPixel(11, 11).ToArgb());
+                }
             });
         }
 

@@ -130,28 +130,27 @@ namespace Retro.Managing
                     // Downloads go only to the Next* files, never to the files Init reads. The
                     // link is fetched only after the image is saved, and its failure is ignored on
                     // its own.
-                    HttpWebResponse response = (HttpWebResponse)WebRequest.Create(m_bannerURL).GetResponse();
-                    // The response is decoded before saving, so a response that is not an image
-                    // throws and nothing is written.
-                    Image image = Image.FromStream(response.GetResponseStream());
-                    image.Save(m_newBannerPath);
+                    using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(m_bannerURL).GetResponse())
+                    {
+                        // The response is decoded before saving, so a response that is not an
+                        // image throws and nothing is written.
+                        Image image = Image.FromStream(response.GetResponseStream());
+                        image.Save(m_newBannerPath);
 
-                    image.Dispose();
-                    response.Close();
+                        image.Dispose();
+                    }
 
                     // Banner link
                     try
                     {
-                        HttpWebResponse newResponse = (HttpWebResponse)WebRequest.Create(m_bannerLinkURL).GetResponse();
-
-                        Stream newStream = newResponse.GetResponseStream();
-                        Stream fileStream = File.Create(m_newBannerLinkPath);
-                        newStream.CopyTo(fileStream);
-
-                        fileStream.Close();
-                        fileStream.Dispose();
-
-                        newResponse.Close();
+                        using (HttpWebResponse newResponse = (HttpWebResponse)WebRequest.Create(m_bannerLinkURL).GetResponse())
+                        {
+                            Stream newStream = newResponse.GetResponseStream();
+                            using (Stream fileStream = File.Create(m_newBannerLinkPath))
+                            {
+                                newStream.CopyTo(fileStream);
+                            }
+                        }
                     }
                     catch
                     {

@@ -140,7 +140,7 @@ namespace Retro.Managing
 
 			using ( var graphics = Graphics.FromImage( m_imgSystemButtonMask ) )
 			{
-				graphics.Clear( Color.Transparent );
+				graphics.Clear( Color.FromArgb( 0 ) );
 				m_systemMenuManager.DrawMask( graphics );
 			}
 		}

@@ -112,7 +112,7 @@ namespace Retro.Managing
             // picks where the select image goes. With no selection this stays 0.
             int selectImageNumber = 0;                  // 選択中にする番号
             int number = 0;                             // ループ中のカウント数
-            // SelectDrawImages resets m_currentDrawSelectImage, so it must run before that field
+            // SelectDrawImages sets m_currentDrawSelectImage, so it must run before that field
             // is checked below. m_drawPointList needs at least as many points as there are images.
             foreach (Image image in SelectDrawImages())
             {
@@ -205,6 +205,7 @@ namespace Retro.Managing
                 // An empty selection never matches, even if an image's Tag happens to be empty.
                 if (m_currentSelectName != string.Empty && m_currentSelectName == drawImageWithoutSelecting[i].Tag.ToString())
                 {
+                    m_currentDrawSelectImage = drawImageWithoutSelecting[i];
                     drawImageWithoutSelecting[i] = null;
                 }
             }

@@ -100,7 +100,7 @@ namespace Retro.Managing
                             // マッチングスキン名が含まれていたら
                             foreach (string str in m_skinDataDic.Keys.ToArray())
                             {
-                                if (s.Contains(str))
+                                if (s.Contains("_" + str + ".") || s.Contains("." + str + "."))
                                 { 
                                     // ディレクトリがスキンだったら
                                     if (s.Contains(@".Skins."))
@@ -118,7 +118,7 @@ namespace Retro.Managing
                                     }
 
                                     // The break assigns each resource to at most one skin: the
-                                    // first key its name contains.
+                                    // first key its name holds whole, as "_Name." or ".Name.".
                                     break;
                                 }
                             }
@@ -135,15 +135,19 @@ namespace Retro.Managing
         /// <returns>スキンの大きさをサイズで返す。</returns>
         public Size GetCurrentSkin(string skinName)
         {
+            // Nothing draws the previous skin image once it is replaced.
+            if (m_currentSkinImage != null) m_currentSkinImage.Dispose();
             try
             {
                 // Any failure, such as an unknown name or a stream never set, falls back to the
-                // first skin.
+                // first skin. Each call decodes the kept stream again from its start.
+                m_skinDataDic[skinName].SkinImageStream.Position = 0;
                 m_currentSkinImage = new Bitmap(m_skinDataDic[skinName].SkinImageStream);
             }
             catch(Exception)
             {
                 // 指定したスキンが見つからなかった場合、とりあえずスキンの第一項目を返す
+                m_skinDataDic.First().Value.SkinImageStream.Position = 0;
                 m_currentSkinImage = new Bitmap(m_skinDataDic.First().Value.SkinImageStream);
             }
             return m_currentSkinImage.Size;
@@ -161,16 +165,20 @@ namespace Retro.Managing
             {
                 foreach (KeyValuePair<string, Stream> pair in m_skinDataDic[skinName].tsugiButtonImageStreams)
                 {
-                    // A state whose stream was never set makes new Bitmap throw, which sends this
-                    // method to the fallback.
+                    // A state whose stream was never set throws here, which sends this method to
+                    // the fallback.
+                    pair.Value.Position = 0;
                     d.Add(pair.Key, new Bitmap(pair.Value));
                 }
             }
             catch (Exception)
             {
                 // 指定したスキンが見つからなかった場合、とりあえずスキンの第一項目を返す
+                // The states already decoded for the requested skin are dropped.
+                d.Clear();
                 foreach (KeyValuePair<string, Stream> pair in m_skinDataDic.First().Value.tsugiButtonImageStreams)
                 {
+                    pair.Value.Position = 0;
                     d.Add(pair.Key, new Bitmap(pair.Value));
                 }
             }

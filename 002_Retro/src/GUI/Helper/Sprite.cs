@@ -187,6 +187,8 @@ namespace Retro.GUI.Helper
             if (m_backgdoundWorker.IsBusy)
             {
                 m_backgdoundWorker.CancelAsync();
+                // As in CancelAnime, so the completed handler does not restart the worker.
+                m_bIsCalledCancelAnime = true;
             }
 
             m_backgdoundWorker.Dispose();
