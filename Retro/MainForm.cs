@@ -1524,7 +1524,7 @@ namespace Retro
             {
                 for (int i = 0; i < data.Length; i++)
                 {
-                    data[i] = (float)(data[i] / (max * 1));
+                    data[i] = data[i] / (max * 1);
                 }
             }
             // ここまで

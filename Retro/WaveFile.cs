@@ -476,7 +476,7 @@ namespace Retro
           float sample = 0;
           for (int j = 0; j < m_channels; j++) {
             short s = (short)((short)((short)rawData[(i * m_channels) + j] - (short)128) << 8);
-            sample += (short)s;
+            sample += s;
           }
           m_data[i] = sample / (32768 * m_channels);
         }
