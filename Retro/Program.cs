@@ -35,7 +35,7 @@ namespace Retro
         /// <summary>
         /// Kept in a static field so the owned mutex lives as long as the process.
         /// </summary>
-        private static Mutex _m;
+        private static Mutex _mutex;
         private class DSPRetroApp : WindowsFormsApplicationBase
         {
             protected override void OnCreateSplashScreen()
@@ -107,7 +107,7 @@ namespace Retro
         private static bool IsSingleInstance()
         {
             try { Mutex.OpenExisting("DSPRetro"); }
-            catch { bool created; _m = new Mutex(true, "DSPRetro", out created); return created; }
+            catch { bool created; _mutex = new Mutex(true, "DSPRetro", out created); return created; }
             return false;
         }
         public static Point FormLocation;
