@@ -267,7 +267,7 @@ namespace Retro
             
             g.DrawRectangle(new Pen(System.Drawing.Color.Black), new Rectangle(0,0,Size.Width - 1,Size.Height - 1));
             g.DrawImage(m_splashImage, 1,1,m_splashImage.Width,m_splashImage.Height);
-            g.DrawImage(m_banner, m_progressBar.Left + 8, m_progressBar.Bottom + 8, m_banner.Width, m_banner.Height);
+            g.DrawImage(m_banner, m_progressBar.Left + m_offsetBannerX, m_progressBar.Bottom + m_offsetBannerY, m_banner.Width, m_banner.Height);
             g.DrawImage(m_splashLogo, m_progressBar.Left + 4 + m_banner.Width + 8, m_progressBar.Bottom + 8 + m_banner.Height - m_splashLogo.Height + 5, m_splashLogo.Width, m_splashLogo.Height);
             
             Bitmap bmp = new Bitmap(this.Width, this.Height);
