@@ -309,7 +309,7 @@ namespace Retro.CustomControl.Screens
 
                 // スライダの位置調整
                 slider.Location = new System.Drawing.Point(Retro.Helper.RetroNumbers.s_Main_SliderLocation.X, 
-                                                           50 * num + Retro.Helper.RetroNumbers.s_Main_SliderLocation.Y);
+                                                           Retro.Helper.RetroNumbers.s_Main_SliderInterval * num + Retro.Helper.RetroNumbers.s_Main_SliderLocation.Y);
 
                 // スライダが変わるたびに再描画イベントを追加
                 slider.SliderUpdateEvent  += new SliderEventHandler(slider_SliderUpdateEvent);
