@@ -376,8 +376,8 @@ namespace Retro.CustomControl.Exporters
                 {
                     // 各種設定値を、this.m_options 内の各メンバへセットする。
                     m_options.DefaultVoiceVolume
-                        = (double)(float)RetroHelper.GetRetroNumeriUpDownValue(this.Controls,
-                                                                               m_nudDefaultVoiceVolume.Name);
+                        = (float)RetroHelper.GetRetroNumeriUpDownValue(this.Controls,
+                                                                       m_nudDefaultVoiceVolume.Name);
                     // The pitch range is -2400 to 2400 cents, which fits in an int.
                     m_options.DefaultVoicePitch
                         = (int)RetroHelper.GetRetroNumeriUpDownValue(this.Controls,
