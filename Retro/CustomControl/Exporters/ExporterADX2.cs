@@ -203,34 +203,34 @@ namespace Retro.CustomControl.Exporters
 
         private void SetFont()
         {
-            m_lblProjectPath.Font = RetroHelper.GetFont(10f);
+            m_lblProjectPath.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_ProjectPathLabelFontSize);
 
-            m_lblAssetsOrganization.Font = RetroHelper.GetFont(12f);
-            m_lblObjCreated.Font = RetroHelper.GetFont(9f);
-            m_lblCueSheetName.Font = RetroHelper.GetFont(9f);
-            m_lblCueType.Font = RetroHelper.GetFont(9f);
-            m_lblCueProperties.Font = RetroHelper.GetFont(12f);
-            m_lblVoiceBehaviour.Font = RetroHelper.GetFont(9f);
-            m_lblVolume.Font = RetroHelper.GetFont(9f);
-            m_lblRndVolume.Font = RetroHelper.GetFont(9f);
-            m_lblPitch.Font = RetroHelper.GetFont(9f);
-            m_lblRndPitch.Font = RetroHelper.GetFont(9f);
-            m_lblPitchCents.Font = RetroHelper.GetFont(6f);
-            m_lblRndPitchCents.Font = RetroHelper.GetFont(6f);
-            m_cbRunTool.Font = RetroHelper.GetFont(8f);
+            m_lblAssetsOrganization.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_AssetLabelFontSize);
+            m_lblObjCreated.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_ObjCreatedLabelFontSize);
+            m_lblCueSheetName.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_CueSheetNameLabelFontSize);
+            m_lblCueType.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_CueTypeLabelFontSize);
+            m_lblCueProperties.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_CuePropertyLabelFontSize);
+            m_lblVoiceBehaviour.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_VoiceBehaviourLabelFontSize);
+            m_lblVolume.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_VolPitLabelFontSize);
+            m_lblRndVolume.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_VolPitLabelFontSize);
+            m_lblPitch.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_VolPitLabelFontSize);
+            m_lblRndPitch.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_VolPitLabelFontSize);
+            m_lblPitchCents.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_CentsLabelFontSize);
+            m_lblRndPitchCents.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_CentsLabelFontSize);
+            m_cbRunTool.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_RetroCheckBoxFontSize);
 
-            m_btnOK.Font = RetroHelper.GetFont(9f);
-            m_btnCnacel.Font = RetroHelper.GetFont(9f);
+            m_btnOK.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_ButtonFontSize);
+            m_btnCnacel.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterADX2_ButtonFontSize);
 
-            m_txtProjectPath.Font = RetroHelper.GetSystemDefaultFont(12f); m_btnProject.Font = RetroHelper.GetSystemDefaultFont(8f);
-            m_lbxObjCreated.Font = RetroHelper.GetSystemDefaultFont(12f); m_lbxObjCreated.Tag = RetroHelper.GetSystemDefaultFont(8f);
-            m_txtCueSheetName.Font = RetroHelper.GetSystemDefaultFont(12f); 
-            m_lbxCueType.Font = RetroHelper.GetSystemDefaultFont(12f); m_lbxCueType.Tag = RetroHelper.GetSystemDefaultFont(8f);
-            m_lbxVoiceBehaviour.Font = RetroHelper.GetSystemDefaultFont(12f); m_lbxVoiceBehaviour.Tag = RetroHelper.GetSystemDefaultFont(8f);
-            m_nudVolume.Font = RetroHelper.GetSystemDefaultFont(12f); m_nudVolume.Tag = RetroHelper.GetSystemDefaultFont(8f);
-            m_nudRndVolume.Font = RetroHelper.GetSystemDefaultFont(12f); m_nudRndVolume.Tag = RetroHelper.GetSystemDefaultFont(8f);
-            m_nudPitch.Font = RetroHelper.GetSystemDefaultFont(12f); m_nudPitch.Tag = RetroHelper.GetSystemDefaultFont(8f);
-            m_nudRndPitch.Font = RetroHelper.GetSystemDefaultFont(12f); m_nudRndPitch.Tag = RetroHelper.GetSystemDefaultFont(8f);
+            m_txtProjectPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_ProjectPathTextBoxFontSize); m_btnProject.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_ProjectPathButtonFontSize);
+            m_lbxObjCreated.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_ObjCreatedRetroSelectorLabelFontSize); m_lbxObjCreated.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_ObjCreatedRetroSelectorButtonFontSize);
+            m_txtCueSheetName.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_CueSheetNameTextBoxFontSize); 
+            m_lbxCueType.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_CueTypeRetroSelectorLabelFontSize); m_lbxCueType.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_CueTypeRetroSelectorButtonFontSize);
+            m_lbxVoiceBehaviour.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VoiceBehaviourRetroSelectorLabelFontSize); m_lbxVoiceBehaviour.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VoiceBehaviourRetroSelectorButtonFontSize);
+            m_nudVolume.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDTextFontSize); m_nudVolume.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDButtonFontSize);
+            m_nudRndVolume.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDTextFontSize); m_nudRndVolume.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDButtonFontSize);
+            m_nudPitch.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDTextFontSize); m_nudPitch.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDButtonFontSize);
+            m_nudRndPitch.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDTextFontSize); m_nudRndPitch.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterADX2_VolPitNUDButtonFontSize);
         }
 
         private void ResetButtonSize()

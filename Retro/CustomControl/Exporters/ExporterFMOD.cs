@@ -201,52 +201,52 @@ namespace Retro.CustomControl.Exporters
 
         private void SetFont()
         {
-            m_lblProjectPath.Font = RetroHelper.GetFont(10);
-            m_lblAssetsOrganization.Font = RetroHelper.GetFont(12);
-            m_lblExportMode.Font = RetroHelper.GetFont(9);
-            m_lblDestinationBnk.Font = RetroHelper.GetFont(9);
-            m_lblAudioBinFolder.Font = RetroHelper.GetFont(9);
-            m_lblEventFolder.Font = RetroHelper.GetFont(9);
-            m_lblEventPropaties.Font = RetroHelper.GetFont(12);
-            m_lblEventName.Font = RetroHelper.GetFont(9);
-            m_lblVolume.Font = RetroHelper.GetFont(9);
-            m_lbldB.Font = RetroHelper.GetFont(6);
-            m_lblPitch.Font = RetroHelper.GetFont(9);
-            m_lblSemitones.Font = RetroHelper.GetFont(6);
-            m_lblLooping.Font = RetroHelper.GetFont(9);
-            m_lblClipColor.Font = RetroHelper.GetFont(9);
-            m_cbRunFMODStudio.Font = RetroHelper.GetFont(8);
-            m_btnOK.Font = RetroHelper.GetFont(9);
-            m_btnCnacel.Font = RetroHelper.GetFont(9);
+            m_lblProjectPath.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_ProjectPathLabelFontSize);
+            m_lblAssetsOrganization.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationTitleLabelFontSize);
+            m_lblExportMode.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationChildLabelFontSize);
+            m_lblDestinationBnk.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationChildLabelFontSize);
+            m_lblAudioBinFolder.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationChildLabelFontSize);
+            m_lblEventFolder.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationChildLabelFontSize);
+            m_lblEventPropaties.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesTitleLabelFontSize);
+            m_lblEventName.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesChildLabelFontSize);
+            m_lblVolume.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesChildLabelFontSize);
+            m_lbldB.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesUnitLabelFontSize);
+            m_lblPitch.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesChildLabelFontSize);
+            m_lblSemitones.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesUnitLabelFontSize);
+            m_lblLooping.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesChildLabelFontSize);
+            m_lblClipColor.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_EventPropertiesChildLabelFontSize);
+            m_cbRunFMODStudio.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_RetroCheckBoxFontSize);
+            m_btnOK.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_ButtonFontSize);
+            m_btnCnacel.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterFMOD_ButtonFontSize);
 
-            m_txtProjectPath.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_btnProjectPath.Font = RetroHelper.GetSystemDefaultFont(8);
+            m_txtProjectPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_ProjectPathTextBoxFontSize);
+            m_btnProjectPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_ProjectPathButtonFontSize);
 
-            m_lbxExportMode.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxExportMode.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxExportMode.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorLabelFontSize);
+            m_lbxExportMode.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorButtonFontSize);
 
-            m_lbxDistinationBnk.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxDistinationBnk.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxDistinationBnk.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorLabelFontSize);
+            m_lbxDistinationBnk.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorButtonFontSize);
 
-            m_lbxAudioBinFolder.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxAudioBinFolder.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxAudioBinFolder.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorLabelFontSize);
+            m_lbxAudioBinFolder.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorButtonFontSize);
 
-            m_lbxEventFolder.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxEventFolder.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxEventFolder.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorLabelFontSize);
+            m_lbxEventFolder.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_AssetsOrganizationRetroSelectorButtonFontSize);
 
-            m_txtEventName.Font = RetroHelper.GetSystemDefaultFont(12);
+            m_txtEventName.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesNameTextLabelFontSize);
 
-            m_nudVolume.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_nudVolume.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_nudVolume.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesNUDTextFontSize);
+            m_nudVolume.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesNUDButtonFontSize);
 
-            m_nudPitch.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_nudPitch.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_nudPitch.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesNUDTextFontSize);
+            m_nudPitch.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesNUDButtonFontSize);
 
-            m_lbxLooping.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxLooping.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxLooping.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesRetroSelectorLabelFontSize);
+            m_lbxLooping.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesRetroSelectorButtonFontSize);
 
-            m_lbxClipColor.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxClipColor.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxClipColor.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesRetroSelectorLabelFontSize);
+            m_lbxClipColor.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterFMOD_EventPropertiesRetroSelectorButtonFontSize);
 
 
         }

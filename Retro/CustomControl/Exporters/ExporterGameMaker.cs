@@ -200,32 +200,32 @@ namespace Retro.CustomControl.Exporters
 
         private void SetFont()
         {
-            m_lblProjectPath.Font = Helper.RetroHelper.GetFont(10);
-            m_lblAttributes.Font = Helper.RetroHelper.GetFont(12);
-            m_radioUncompNs.Font = Helper.RetroHelper.GetFont(9);
-            m_radioUncompLoadNs.Font = Helper.RetroHelper.GetFont(9);
-            m_radioCompNs.Font = Helper.RetroHelper.GetFont(9);
-            m_radioCompStremed.Font = Helper.RetroHelper.GetFont(9);
-            m_lblTargetOptions.Font = Helper.RetroHelper.GetFont(12);
-            m_lblSampleRate.Font = Helper.RetroHelper.GetFont(9);
-            m_lblHz.Font = Helper.RetroHelper.GetFont(6);
-            m_lblBitRate.Font = Helper.RetroHelper.GetFont(9);
-            m_lblKbps.Font = Helper.RetroHelper.GetFont(6);
-            m_lblBitDepth.Font = Helper.RetroHelper.GetFont(9);
-            m_lblType.Font = Helper.RetroHelper.GetFont(9);
-            m_cbRunTool.Font = Helper.RetroHelper.GetFont(8);
-            m_btnOK.Font = Helper.RetroHelper.GetFont(9);
-            m_btnCnacel.Font = Helper.RetroHelper.GetFont(9);
-            m_txtProjectPath.Font = Helper.RetroHelper.GetSystemDefaultFont(12);
-            m_btnProjectPath.Font = Helper.RetroHelper.GetSystemDefaultFont(8);
-            m_lbxSampleRate.Font = Helper.RetroHelper.GetSystemDefaultFont(12);
-            m_lbxSampleRate.Tag = Helper.RetroHelper.GetSystemDefaultFont(8);
-            m_lbxBitRate.Font = Helper.RetroHelper.GetSystemDefaultFont(12);
-            m_lbxBitRate.Tag = Helper.RetroHelper.GetSystemDefaultFont(8);
-            m_lbxBitDepth.Font = Helper.RetroHelper.GetSystemDefaultFont(12);
-            m_lbxBitDepth.Tag = Helper.RetroHelper.GetSystemDefaultFont(8);
-            m_lbxType.Font = Helper.RetroHelper.GetSystemDefaultFont(12);
-            m_lbxType.Tag = Helper.RetroHelper.GetSystemDefaultFont(8);
+            m_lblProjectPath.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_ProjectPathLabelFontSize);
+            m_lblAttributes.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_AttributesTitleLabelFontSize);
+            m_radioUncompNs.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_RadioButtonLabelFontSize);
+            m_radioUncompLoadNs.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_RadioButtonLabelFontSize);
+            m_radioCompNs.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_RadioButtonLabelFontSize);
+            m_radioCompStremed.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_RadioButtonLabelFontSize);
+            m_lblTargetOptions.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsTtileLabelFontSize);
+            m_lblSampleRate.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsChildLabalFontSize);
+            m_lblHz.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsUnitsLabelFontSize);
+            m_lblBitRate.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsChildLabalFontSize);
+            m_lblKbps.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsUnitsLabelFontSize);
+            m_lblBitDepth.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsChildLabalFontSize);
+            m_lblType.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsChildLabalFontSize);
+            m_cbRunTool.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_CheckBoxFontSize);
+            m_btnOK.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_ButtonFontSize);
+            m_btnCnacel.Font = Helper.RetroHelper.GetFont(Helper.RetroNumbers.s_ExporterGameMaker_ButtonFontSize);
+            m_txtProjectPath.Font = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_ProjectPathTextFontSize);
+            m_btnProjectPath.Font = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_ProjectPathButtonFontSize);
+            m_lbxSampleRate.Font = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorLabelFontSize);
+            m_lbxSampleRate.Tag = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorButtonFontSize);
+            m_lbxBitRate.Font = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorLabelFontSize);
+            m_lbxBitRate.Tag = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorButtonFontSize);
+            m_lbxBitDepth.Font = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorLabelFontSize);
+            m_lbxBitDepth.Tag = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorButtonFontSize);
+            m_lbxType.Font = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorLabelFontSize);
+            m_lbxType.Tag = Helper.RetroHelper.GetSystemDefaultFont(Helper.RetroNumbers.s_ExporterGameMaker_TargetOptionsRetroSelectorButtonFontSize);
         }
 
         private void m_btnProject_Click(object sender, EventArgs e)

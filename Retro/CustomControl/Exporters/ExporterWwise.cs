@@ -217,87 +217,87 @@ namespace Retro.CustomControl.Exporters
             // 
             // m_lblPojectPath
             // 
-            m_lblPojectPath.Font = RetroHelper.GetFont(10);
-            m_txtProjectPath.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_btnProjectPath.Font = RetroHelper.GetSystemDefaultFont(8);
+            m_lblPojectPath.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_ProjectPathLabelFontSize);
+            m_txtProjectPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_ProjectPathTextFontSize);
+            m_btnProjectPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_ProjectPathButtonFontSize);
 
             // 
             // m_lblAssetsOrganization
             // 
-            m_lblAssetsOrganization.Font = RetroHelper.GetFont(12);
+            m_lblAssetsOrganization.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationTitleLabelFontSize);
 
             // 
             // m_lblWorkUnitName
             // 
-            m_lblWorkUnitName.Font = RetroHelper.GetFont(9);
-            m_txtWorkUnitName.Font = RetroHelper.GetSystemDefaultFont(12);
+            m_lblWorkUnitName.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationChildLabelFontSize);
+            m_txtWorkUnitName.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationTextBoxFontSize);
             // 
             // m_lblContainerName
             // 
-            m_lblContainerName.Font = RetroHelper.GetFont(9);
-            m_txtContainerName.Font = RetroHelper.GetSystemDefaultFont(12);
+            m_lblContainerName.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationChildLabelFontSize);
+            m_txtContainerName.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationTextBoxFontSize);
 
             // 
             // m_lblContainerType
             // 
-            m_lblContainerType.Font = RetroHelper.GetFont(9);
-            m_lbxContainerType.Font = RetroHelper.GetSystemDefaultFont(12);
+            m_lblContainerType.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationChildLabelFontSize);
+            m_lbxContainerType.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationRetroSelectorLabelFontSize);
             // Tag carries a second, 8-point font alongside the 12-point display font. The same
             // pairing is used for the numeric controls.
-            m_lbxContainerType.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_lbxContainerType.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_AssetsOrganizationRetroSelectorButtonFontSize);
 
             // 
             // m_lblSoundProperties
             // 
-            m_lblSoundProperties.Font = RetroHelper.GetFont(12);
+            m_lblSoundProperties.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesTitleLabelFontSize);
 
             // 
             // m_lblDefaultVoiceVolume
             // 
-            m_lblDefaultVoiceVolume.Font = RetroHelper.GetFont(9);
-            m_lbldB.Font = RetroHelper.GetFont(6);
+            m_lblDefaultVoiceVolume.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesChildLabelFontSize);
+            m_lbldB.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesUnitLabelFontSize);
             // 
             // m_nudDefaultVoiceVolume
             // 
-            m_nudDefaultVoiceVolume.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_nudDefaultVoiceVolume.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_nudDefaultVoiceVolume.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_SoundPropertiesNUDTextFontSize);
+            m_nudDefaultVoiceVolume.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_SoundPropertiesNUDButtonFontSize);
 
             // 
             // m_lblDefaultVoicePitch
             // 
-            m_lblDefaultVoicePitch.Font = RetroHelper.GetFont(9);
-            m_lblCents.Font = RetroHelper.GetFont(6);
+            m_lblDefaultVoicePitch.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesChildLabelFontSize);
+            m_lblCents.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesUnitLabelFontSize);
             // 
             // m_nudDefaultVoicePitch
             // 
-            m_nudDefaultVoicePitch.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_nudDefaultVoicePitch.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_nudDefaultVoicePitch.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_SoundPropertiesNUDTextFontSize);
+            m_nudDefaultVoicePitch.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_SoundPropertiesNUDButtonFontSize);
 
             // 
             // m_lblDefaultVoiceLowpass
             // 
-            m_lblDefaultVoiceLowpass.Font = RetroHelper.GetFont(9);
-            m_lblPercentage.Font = RetroHelper.GetFont(6);
+            m_lblDefaultVoiceLowpass.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesChildLabelFontSize);
+            m_lblPercentage.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_SoundPropertiesUnitLabelFontSize);
             // 
             // m_nudDefaultVoiceLowpass
             // 
-            m_nudDefaultVoiceLowpass.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_nudDefaultVoiceLowpass.Tag = RetroHelper.GetSystemDefaultFont(8);
+            m_nudDefaultVoiceLowpass.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_SoundPropertiesNUDTextFontSize);
+            m_nudDefaultVoiceLowpass.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_ExporterWwise_SoundPropertiesNUDButtonFontSize);
 
             // 
             // m_cbRunWwise
             // 
-            m_cbRunWwise.Font = RetroHelper.GetFont(8);
+            m_cbRunWwise.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_RetroCheckBoxFontSize);
 
             // 
             // m_btnOK
             // 
-            m_btnOK.Font = RetroHelper.GetFont(9);
+            m_btnOK.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_ButtonFontSize);
 
             // 
             // m_btnCnacel
             // 
-            m_btnCnacel.Font = RetroHelper.GetFont(9);
+            m_btnCnacel.Font = RetroHelper.GetFont(RetroNumbers.s_ExporterWwise_ButtonFontSize);
         }
         #region Event Handler
         /// <summary>
