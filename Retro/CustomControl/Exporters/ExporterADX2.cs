@@ -33,7 +33,7 @@ namespace Retro.CustomControl.Exporters
         /// <summary>
         /// Shared by every instance of this control and set on OK.
         /// </summary>
-        private static ADX2Options m_lastOptions = new ADX2Options();
+        private static ADX2Options s_lastOptions = new ADX2Options();
 
         private string m_lastOpenProjectFolder = string.Empty;
         
@@ -298,7 +298,7 @@ namespace Retro.CustomControl.Exporters
                 m_options.Organization = (ADX2Options.CueOrganization)RetroHelper.GetRetroListBoxSelectedIndex(this.Controls, m_lbxObjCreated.Name);
                 m_options.CueVoiceBehaviour = (ADX2Options.VoiceBehaviour)RetroHelper.GetRetroListBoxSelectedIndex(this.Controls, m_lbxVoiceBehaviour.Name);
 
-                m_lastOptions = m_options;
+                s_lastOptions = m_options;
 
                 if (OKButtonEvent != null)
                     OKButtonEvent(DialogResult.OK, m_options);
