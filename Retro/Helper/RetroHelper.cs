@@ -62,8 +62,8 @@ namespace Retro.Helper
             // (100+10+294-100, 50+20+204-50) = (304, 224). Integer division drops the half pixel
             // of odd sizes.
             return new Point(
-                (int)(formLocation.X + screenLocation.X + 294 - (messageBoxSize.Width / 2)),
-                (int)(formLocation.Y + screenLocation.Y + 204 - (messageBoxSize.Height / 2))
+                formLocation.X + screenLocation.X + 294 - (messageBoxSize.Width / 2),
+                formLocation.Y + screenLocation.Y + 204 - (messageBoxSize.Height / 2)
             );
         }
 
