@@ -243,9 +243,7 @@ namespace Retro.GUI.Helper
 
                 // Integer division gives 0 for every frame but the last, which gives 1. The
                 // progress handler ignores the value.
-                int progressPercentageTemp = m_currentFrame / m_numberOfFrame;
-
-                m_backgdoundWorker.ReportProgress(progressPercentageTemp);
+                m_backgdoundWorker.ReportProgress(m_currentFrame / m_numberOfFrame);
             }
             
             if(m_backgdoundWorker.CancellationPending)
