@@ -750,9 +750,9 @@ namespace Retro.Helper
             if (Directory.Exists(selfPath))
             {
                 //フォントはここから読む
-                var list = Directory.GetFiles(selfPath);
+                var files = Directory.GetFiles(selfPath);
 
-                foreach (var path in list)
+                foreach (var path in files)
                 {
                     // Any path containing ".txt" is skipped. Every other file in the folder is
                     // passed to AddFontFile.
