@@ -219,21 +219,21 @@ namespace Retro.Managing
 			{
 				if ( imageName.Contains( "DrawPoint.Category." ) == true )
 				{
-					int i = int.Parse( imageName.Split( '.' )[imageName.Split( '.' ).ToList().IndexOf( "png" ) - 1] );
+					int slotNumber = int.Parse( imageName.Split( '.' )[imageName.Split( '.' ).ToList().IndexOf( "png" ) - 1] );
 
 					// Dropping the first dotted segment leaves a name that Bitmap(Type, string)
 					// resolves against MainForm's namespace.
-					var point = imageName.Split( '.' ).First() + ".";
-					point = imageName.Replace( point, "" );
+					var resourceName = imageName.Split( '.' ).First() + ".";
+					resourceName = imageName.Replace( resourceName, "" );
 
 					// The image's size carries the position, less one on each axis: a 40x30 image
 					// puts the slot at (39, 29).
 					Point p;
-					using ( Bitmap bitmap = new Bitmap( type, point ) ) p = RetroHelper.SizeToPoint( bitmap.Size );
+					using ( Bitmap bitmap = new Bitmap( type, resourceName ) ) p = RetroHelper.SizeToPoint( bitmap.Size );
 					p.X += -1;
 					p.Y += -1;
 
-					r.Add( i, p );
+					r.Add( slotNumber, p );
 				}
 			}
 
@@ -245,12 +245,12 @@ namespace Retro.Managing
 		/// </summary>
 		private RetroCategory GetRetroCategoryInstance( Type type, int order )
 		{
-            var objSupplier = Activator.CreateInstance(type) as RetroCategory;
-            if ( objSupplier != null )
+            var category = Activator.CreateInstance(type) as RetroCategory;
+            if ( category != null )
             {
-                objSupplier.SetOrder( order );
+                category.SetOrder( order );
 
-                return objSupplier;
+                return category;
             }
 
             return null;

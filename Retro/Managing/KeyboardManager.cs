@@ -47,18 +47,18 @@ namespace Retro.Managing
             // match KeyboardProcessEventHander, or CreateDelegate throws.
             foreach (MethodInfo method in eventMethodInfos)
             {
-                foreach (object obj in method.GetCustomAttributes(false))
+                foreach (object customAttribute in method.GetCustomAttributes(false))
                 {
                     // カスタムアトリビュートがついており、type引数が画面と一致していたら
-                    Data.CustomAttribute.RetroKeyboardEventAttribute att = obj as Data.CustomAttribute.RetroKeyboardEventAttribute;
+                    Data.CustomAttribute.RetroKeyboardEventAttribute att = customAttribute as Data.CustomAttribute.RetroKeyboardEventAttribute;
                     if (att != null && att.EnableScreen == screen)
                     {
                         // カスタムアトリビュートの中にあるキーを押したときの挙動とキーコードを記録する
-                        KeyboardProcessEventHander e = (KeyboardProcessEventHander)Delegate.CreateDelegate(typeof(KeyboardProcessEventHander), objMainFrom, method.Name);
+                        KeyboardProcessEventHander handler = (KeyboardProcessEventHander)Delegate.CreateDelegate(typeof(KeyboardProcessEventHander), objMainFrom, method.Name);
                         if (att.EnbleKeyEvent == Helper.RetroHelper.KeyEventKind.KeyUp)
                         {
                             // Add throws if two methods claim the same key for the same screen.
-                            m_keyUpEventDictionary.Add(att.Key, e);
+                            m_keyUpEventDictionary.Add(att.Key, handler);
                         }
                     }
                 }

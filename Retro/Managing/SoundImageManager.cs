@@ -66,9 +66,9 @@ namespace Retro.Managing
             foreach (PropertyInfo property in info)
             {
                 object[] arr = property.GetCustomAttributes(false);
-                foreach (object o in arr)
+                foreach (object attribute in arr)
                 {
-                    if (o is RetroSoundAttribute)
+                    if (attribute is RetroSoundAttribute)
                     {
                         var sound = property.GetValue(category, null) as RetroSound;
                     }

@@ -111,13 +111,13 @@ namespace Retro.Managing
                 {
                     // The slot number is the segment just before "png", 3 in the example above; a
                     // non-numeric segment makes int.Parse throw.
-                    var intName = int.Parse(reName.Split('.')[reName.Split('.').ToList().IndexOf("png") - 1]);
+                    var slotNumber = int.Parse(reName.Split('.')[reName.Split('.').ToList().IndexOf("png") - 1]);
                     Point location;
                     using (Bitmap bitmap = new Bitmap(type, reName)) location = RetroHelper.SizeToPoint(bitmap.Size);
                     // Every icon is drawn 10 pixels above the position stored in its resource.
                     location.Y = location.Y + -10;
                     // Two resources with the same slot number throw ArgumentException here.
-                    dic.Add(intName, location);
+                    dic.Add(slotNumber, location);
                 }
             }
             InitRectangleArray(dic);

@@ -109,22 +109,22 @@ namespace Retro.Managing
             {
                 if (name.Contains("DrawPoint.System"))
                 {
-                    var reName = name.Split('.')[name.Split('.').ToList().IndexOf("png") - 1];
+                    var buttonName = name.Split('.')[name.Split('.').ToList().IndexOf("png") - 1];
                     Size size;
                     using (Bitmap drawPoint = new Bitmap(type, name.Replace("Retro.", ""))) size = drawPoint.Size;
                     // Buttons with no matching handler on MainForm are still drawn but never fire.
-                    if (systemMenuEventDictionary.ContainsKey(reName))
+                    if (systemMenuEventDictionary.ContainsKey(buttonName))
                     {
-                        m_systemMenuDictionary.Add(reName, new SystemMenuData(systemMenuEventDictionary[reName],
+                        m_systemMenuDictionary.Add(buttonName, new SystemMenuData(systemMenuEventDictionary[buttonName],
                         RetroHelper.SizeToPoint(size)));
                     }
                     else
                     {
-                        m_systemMenuDictionary.Add(reName, new SystemMenuData(null, RetroHelper.SizeToPoint(size)));
+                        m_systemMenuDictionary.Add(buttonName, new SystemMenuData(null, RetroHelper.SizeToPoint(size)));
                     }
                     // Every button starts disabled until an Activation method enables it. A second
                     // resource with the same button name throws ArgumentException.
-                    m_availabilityDictionary.Add(reName, false);
+                    m_availabilityDictionary.Add(buttonName, false);
                 }
             }
         }
