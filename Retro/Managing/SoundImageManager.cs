@@ -39,8 +39,7 @@ namespace Retro.Managing
         {
             m_currentHoverName = string.Empty;
             m_currentSelectName = string.Empty;
-            string[] names = type.Assembly.GetManifestResourceNames();
-            foreach (string name in names)
+            foreach (string name in type.Assembly.GetManifestResourceNames())
             {
                 // Only the first resource whose name contains "SoundNormal.png" becomes the dummy
                 // image; with no match the field stays null.
@@ -62,11 +61,9 @@ namespace Retro.Managing
         /// <param name="category">現在のシステムに関連付けられた情報</param>
         public void SetImageDictionaries(RetroCategory category)
         {
-            PropertyInfo[] info = category.GetType().GetProperties();
-            foreach (PropertyInfo property in info)
+            foreach (PropertyInfo property in category.GetType().GetProperties())
             {
-                object[] arr = property.GetCustomAttributes(false);
-                foreach (object attribute in arr)
+                foreach (object attribute in property.GetCustomAttributes(false))
                 {
                     if (attribute is RetroSoundAttribute)
                     {

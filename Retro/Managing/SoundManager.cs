@@ -100,8 +100,7 @@ namespace Retro.Managing
             // position.
             var type = typeof(MainForm);
             var dic = new Dictionary<int, Point>();
-            var allNames = type.Assembly.GetManifestResourceNames();
-            foreach (string name in allNames)
+            foreach (string name in type.Assembly.GetManifestResourceNames())
             {
                 // Drops the first dot-separated segment so the name is relative to MainForm's
                 // namespace, as the Bitmap(Type, string) constructor expects; e.g.

@@ -101,11 +101,10 @@ namespace Retro.Managing
             m_availabilityDictionary = new Dictionary<string, bool>();
             var type = typeof(MainForm);
             var systemMenuEventDictionary = GetSystemMenuEvents(type, objMainForm);
-            var allNames = type.Assembly.GetManifestResourceNames();
             // Each DrawPoint.System resource defines one button. Its name is the segment before
             // "png" and its image size becomes the button position; e.g.
             // "X.DrawPoint.System.Play.png" makes button "Play".
-            foreach (string name in allNames)
+            foreach (string name in type.Assembly.GetManifestResourceNames())
             {
                 if (name.Contains("DrawPoint.System"))
                 {
