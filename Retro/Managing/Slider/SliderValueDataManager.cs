@@ -296,7 +296,7 @@ namespace Retro.Managing.Slider
 					float conv;
 					if (float.TryParse(ret, out conv))
 					{
-						ret = Math.Round((double)conv, 2).ToString();
+						ret = Math.Round(conv, 2).ToString();
 					}
 				}
 
