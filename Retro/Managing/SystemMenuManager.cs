@@ -101,30 +101,29 @@ namespace Retro.Managing
             m_availabilityDictionary = new Dictionary<string, bool>();
             var type = typeof(MainForm);
             var systemMenuEventDictionary = GetSystemMenuEvents(type, objMainForm);
-            var allNames = type.Assembly.GetManifestResourceNames();
             // Each DrawPoint.System resource defines one button. Its name is the segment before
             // "png" and its image size becomes the button position; e.g.
             // "X.DrawPoint.System.Play.png" makes button "Play".
-            foreach (string name in allNames)
+            foreach (string name in type.Assembly.GetManifestResourceNames())
             {
                 if (name.Contains("DrawPoint.System"))
                 {
-                    var reName = name.Split('.')[name.Split('.').ToList().IndexOf("png") - 1];
+                    var buttonName = name.Split('.')[name.Split('.').ToList().IndexOf("png") - 1];
                     Size size;
                     using (Bitmap drawPoint = new Bitmap(type, name.Replace("Retro.", ""))) size = drawPoint.Size;
                     // Buttons with no matching handler on MainForm are still drawn but never fire.
-                    if (systemMenuEventDictionary.ContainsKey(reName))
+                    if (systemMenuEventDictionary.ContainsKey(buttonName))
                     {
-                        m_systemMenuDictionary.Add(reName, new SystemMenuData(systemMenuEventDictionary[reName],
+                        m_systemMenuDictionary.Add(buttonName, new SystemMenuData(systemMenuEventDictionary[buttonName],
                         RetroHelper.SizeToPoint(size)));
                     }
                     else
                     {
-                        m_systemMenuDictionary.Add(reName, new SystemMenuData(null, RetroHelper.SizeToPoint(size)));
+                        m_systemMenuDictionary.Add(buttonName, new SystemMenuData(null, RetroHelper.SizeToPoint(size)));
                     }
                     // Every button starts disabled until an Activation method enables it. A second
                     // resource with the same button name throws ArgumentException.
-                    m_availabilityDictionary.Add(reName, false);
+                    m_availabilityDictionary.Add(buttonName, false);
                 }
             }
         }
