@@ -50,7 +50,7 @@ namespace Retro.CustomControl
                 StateChange();
             }
         }
-        public RetroCheckBox(RetroHelper.MainFormDrawing mainfromDrawing, Size size, string text, Font font, bool IsSelected, bool isEnable)
+        public RetroCheckBox(RetroHelper.MainFormDrawing mainfromDrawing, Size size, string text, Font font, bool isSelected, bool isEnable)
         {
             InitializeComponent();
             m_mainformDrawing = mainfromDrawing;
@@ -60,7 +60,7 @@ namespace Retro.CustomControl
             BackColor = Color.Transparent;
             // Sets the field, not the property, because the box button does not exist yet and the
             // property would also call the redraw.
-            m_bSelected = IsSelected;
+            m_bSelected = isSelected;
             AddControls(text, font);
             IsActive = isEnable;
         }

@@ -46,11 +46,11 @@ namespace Retro.CustomControl
             Size size = new Size(sourceRadioButtons.First().Size.Width + sourceRadioButtons.First().Location.X, sourceRadioButtons.First().Size.Height + sourceRadioButtons.First().Location.Y);
             foreach (RadioButton radioButton in sourceRadioButtons)
             {
-                Size size2 = new Size(radioButton.Size.Width + radioButton.Location.X, radioButton.Size.Height + radioButton.Location.Y);
-                if (size2.Width > size.Width)
-                    size.Width = size2.Width;
-                if (size2.Height > size.Height)
-                    size.Height = size2.Height;
+                Size extent = new Size(radioButton.Size.Width + radioButton.Location.X, radioButton.Size.Height + radioButton.Location.Y);
+                if (extent.Width > size.Width)
+                    size.Width = extent.Width;
+                if (extent.Height > size.Height)
+                    size.Height = extent.Height;
             }
 
             size.Width -= location.X;

@@ -158,7 +158,7 @@ namespace Retro.CustomControl
         /// </summary>
         private void GetWheelImages()
         {
-            List<string> realListItem = new List<string>();
+            List<string> frameNames = new List<string>();
             Type type = typeof(MainForm);
 
             foreach (string item in type.Assembly.GetManifestResourceNames())
@@ -174,16 +174,16 @@ namespace Retro.CustomControl
                     else if (item.Contains("Hover.png"))
                         m_hoverImage = new Bitmap(type, item.Replace("Retro.", ""));
                     else
-                        realListItem.Add(item);
+                        frameNames.Add(item);
                 }
             }
 
             // Frames are numbered by the segment before "png", e.g. "VolumeWheelImage.3.png" goes
             // to index 3. Numbers must run 0 to count minus 1 with no gaps or duplicates, or a
             // slot is left null or the index overflows.
-            m_wheelImageArray = new Image[realListItem.Count];
+            m_wheelImageArray = new Image[frameNames.Count];
 
-            foreach (string item in realListItem)
+            foreach (string item in frameNames)
             {
                 int index = int.Parse(item.Split('.')[RetroHelper.GetStrSplitIndex(item, "png", '.') - 1]);
                 m_wheelImageArray[index] = new Bitmap(type, item.Replace("Retro.", ""));

@@ -148,10 +148,10 @@ namespace Retro.CustomControl.RetroControls
             // the width comes from the up arrow alone. For example, up at (500, 100), down at
             // (500, 300) and a 20-pixel-high down image give a size of (up width, 220). Both arrow
             // images must be found, or this throws.
-            int sizeModulus = downArrowLocation.Y - upArrowLocation.Y;
+            int downArrowOffset = downArrowLocation.Y - upArrowLocation.Y;
 
             Size measure = new Size(m_imgUpArrow.Width
-                        , sizeModulus + m_imgDownArrow.Height);
+                        , downArrowOffset + m_imgDownArrow.Height);
 
             this.Size = measure;
 
