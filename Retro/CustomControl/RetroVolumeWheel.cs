@@ -60,7 +60,7 @@ namespace Retro.CustomControl
             {
                 // Always divides by 10, so the 0 to 1.0 range holds for 11 frames (indices 0 to
                 // 10). Example: index 7 gives 0.7.
-                return (float)m_currentVolume / (float)10;
+                return (float)m_currentVolume / 10;
             }
         }
 

@@ -150,10 +150,8 @@ namespace Retro.CustomControl.RetroControls
             // images must be found, or this throws.
             int downArrowOffset = downArrowLocation.Y - upArrowLocation.Y;
 
-            Size measure = new Size(m_imgUpArrow.Width
+            this.Size = new Size(m_imgUpArrow.Width
                         , downArrowOffset + m_imgDownArrow.Height);
-
-            this.Size = measure;
 
             #endregion 場所とサイズ
         }
