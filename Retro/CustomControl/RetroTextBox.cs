@@ -64,7 +64,7 @@ namespace Retro.CustomControl
             //サイズ指定
             Size = size;
             // The 5 extra pixels below the inner box hold the 5-pixel-high block cursor.
-            this.Height += 5;
+            this.Height += RetroNumbers.s_RetroTextBox_HeightAddjustment;
 
             //枠
             BorderStyle = BorderStyle.FixedSingle;
