@@ -206,7 +206,7 @@ namespace Retro.Forms
             lbl.AutoSize = false;
             lbl.Dock = DockStyle.Fill;
             lbl.TextAlign = ContentAlignment.MiddleCenter;
-            lbl.Font = RetroHelper.GetFont(7);
+            lbl.Font = RetroHelper.GetFont(RetroNumbers.s_ISDB_LabelFontSize);
 
             m_pnlContent.Controls.Add(lbl);
         }
@@ -343,8 +343,8 @@ namespace Retro.Forms
 
         private void SetFont()
         {
-            m_btnFirst.Font = RetroHelper.GetFont(7);
-            m_btnSecond.Font = RetroHelper.GetFont(7);
+            m_btnFirst.Font = RetroHelper.GetFont(RetroNumbers.s_ISDB_ButtonFontSize);
+            m_btnSecond.Font = RetroHelper.GetFont(RetroNumbers.s_ISDB_ButtonFontSize);
         }
 
         #endregion

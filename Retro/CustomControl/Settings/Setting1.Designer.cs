@@ -56,17 +56,17 @@ namespace Retro.CustomControl.Settings
 
             m_mainformDrawing = mainformDrawing;
 
-            m_lblAudioEditoPath.Font = RetroHelper.GetFont(12);
-            m_lblAudioFilesFolder.Font = RetroHelper.GetFont(12);
-            m_lblSoundFolder.Font = RetroHelper.GetFont(12);
+            m_lblAudioEditoPath.Font = RetroHelper.GetFont(RetroNumbers.s_Setting1_PathLabelFontSize);
+            m_lblAudioFilesFolder.Font = RetroHelper.GetFont(RetroNumbers.s_Setting1_PathLabelFontSize);
+            m_lblSoundFolder.Font = RetroHelper.GetFont(RetroNumbers.s_Setting1_PathLabelFontSize);
 
-            m_txtAudioEditorPath.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_txtDefaltAudioFilesFolder.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_txtDefaltSoundsFolder.Font = RetroHelper.GetSystemDefaultFont(12);
+            m_txtAudioEditorPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting1_PathTextBoxFontSize);
+            m_txtDefaltAudioFilesFolder.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting1_PathTextBoxFontSize);
+            m_txtDefaltSoundsFolder.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting1_PathTextBoxFontSize);
 
-            m_btnAudioFileFolder.Font = RetroHelper.GetSystemDefaultFont(8);
-            m_btnEditorPath.Font = RetroHelper.GetSystemDefaultFont(8);
-            m_btnSoundFolder.Font = RetroHelper.GetSystemDefaultFont(8);
+            m_btnAudioFileFolder.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting1_PathButtonFontSize);
+            m_btnEditorPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting1_PathButtonFontSize);
+            m_btnSoundFolder.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting1_PathButtonFontSize);
 
             int buttonSize = m_txtAudioEditorPath.Height + 5;
             m_btnAudioFileFolder.Size = new Size(buttonSize, buttonSize);

@@ -103,20 +103,20 @@ namespace Retro.CustomControl.Settings
 
     private void Setting2_Load(object sender, EventArgs e)
     {
-      m_lblDefaultExporter.Font = RetroHelper.GetFont(12);
+      m_lblDefaultExporter.Font = RetroHelper.GetFont(RetroNumbers.s_Setting2_DefaultExporterLabelFontSize);
       m_lblExecutablePath.Font = RetroHelper.GetFont(12);
-      m_lblADX2Path.Font = RetroHelper.GetFont(9);
-      m_lblFMODPath.Font = RetroHelper.GetFont(9);
-      m_lblWwisePath.Font = RetroHelper.GetFont(9);
-      m_lblGameMakerPath.Font = RetroHelper.GetFont(9);
-      m_txtADX2Path.Font = RetroHelper.GetSystemDefaultFont(12);
-      m_txtFMODPath.Font = RetroHelper.GetSystemDefaultFont(12);
-      m_txtWisePath.Font = RetroHelper.GetSystemDefaultFont(12);
-      m_txtGameMaker.Font = RetroHelper.GetSystemDefaultFont(12);
-      m_btnADXPAth.Font = RetroHelper.GetSystemDefaultFont(8);
-      m_btnFMODPath.Font = RetroHelper.GetSystemDefaultFont(8);
-      m_btnWwisePath.Font = RetroHelper.GetSystemDefaultFont(8);
-      m_btnGameMakerPath.Font = RetroHelper.GetSystemDefaultFont(8);
+      m_lblADX2Path.Font = RetroHelper.GetFont(RetroNumbers.s_Setting2_PathLabelFontSize);
+      m_lblFMODPath.Font = RetroHelper.GetFont(RetroNumbers.s_Setting2_PathLabelFontSize);
+      m_lblWwisePath.Font = RetroHelper.GetFont(RetroNumbers.s_Setting2_PathLabelFontSize);
+      m_lblGameMakerPath.Font = RetroHelper.GetFont(RetroNumbers.s_Setting2_PathLabelFontSize);
+      m_txtADX2Path.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathTextFontSize);
+      m_txtFMODPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathTextFontSize);
+      m_txtWisePath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathTextFontSize);
+      m_txtGameMaker.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathTextFontSize);
+      m_btnADXPAth.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathButtonFontSize);
+      m_btnFMODPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathButtonFontSize);
+      m_btnWwisePath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathButtonFontSize);
+      m_btnGameMakerPath.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_PathButtonFontSize);
 
       // The designer ListBox only serves as a placeholder that gives the selector its size and
       // position; without a ListBox in Controls, the reads at the next step throw
@@ -131,8 +131,8 @@ namespace Retro.CustomControl.Settings
       }
 
       var retroSelector = new RetroSelector(listboxControl.Size,
-                                            RetroHelper.GetSystemDefaultFont(12),
-                                            RetroHelper.GetSystemDefaultFont(12),
+                                            RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_DefaultExporterRertoSelectorTextFontSize),
+                                            RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting2_DefaultExporterRertoSelectorButtonFontSize),
                                             m_mainformDrawing,
                                             true,
                                             new string[] { "CRI Middleware - ADX2",

@@ -80,14 +80,14 @@ namespace Retro.CustomControl.Settings
 
             m_mainformDrawing = mainformDrawing;
 
-            m_lblNumberOfVariations.Font = RetroHelper.GetFont(9);
-            m_cbEnableAnime.Font = RetroHelper.GetFont(9);
-            m_cbGameExportOnly.Font = RetroHelper.GetFont(9);
-            m_lblSkin.Font = RetroHelper.GetFont(9);
+            m_lblNumberOfVariations.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_NOfVLabelFontSize);
+            m_cbEnableAnime.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_RetroCheckBoxFontSize);
+            m_cbGameExportOnly.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_RetroCheckBoxFontSize);
+            m_lblSkin.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_SkinLabelFontSize);
 
-            m_nudNumberOfVariations.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxSkins.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxSkins.Tag = RetroHelper.GetSystemDefaultFont(12);
+            m_nudNumberOfVariations.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting3_NOfVRetroNUDTextFontSize);
+            m_lbxSkins.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting3_SkinRetroListBoxTextFontSize);
+            m_lbxSkins.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting3_SkinRetroListBoxButtonFontSize);
 
             /* Replace NumericUpDown to RetroNumericUpDown */
             NumericUpDown originalNumericUpDown = null;
@@ -103,7 +103,7 @@ namespace Retro.CustomControl.Settings
                 m_mainformDrawing,
                 originalNumericUpDown.Size,
                 originalNumericUpDown.Font,
-                RetroHelper.GetFont(6),
+                RetroHelper.GetFont(RetroNumbers.s_Setting3_NOfVRetroNUDButtonFontSize),
                 originalNumericUpDown.Maximum,
                 originalNumericUpDown.Minimum,
                 originalNumericUpDown.Increment,
