@@ -126,7 +126,7 @@ namespace Retro.CustomControl.Settings
       {
         if (control is ListBox)
         {
-          listboxControl = (ListBox)control;
+          listboxControl = control;
         }
       }
 
