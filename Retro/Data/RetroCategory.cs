@@ -98,8 +98,7 @@ namespace Retro.Data
         {
             // Each call creates a new Bitmap. A kind with no matching resource throws
             // KeyNotFoundException.
-            Bitmap image = new Bitmap(this.GetType(), m_categoryImagesData.GetImageData(kind));
-            return image;
+            return new Bitmap(this.GetType(), m_categoryImagesData.GetImageData(kind));
 
         }
         /// <summary>
