@@ -91,11 +91,11 @@ namespace Retro.CustomControl.Settings
 
             /* Replace NumericUpDown to RetroNumericUpDown */
             NumericUpDown originalNumericUpDown = null;
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                if (obj is NumericUpDown)
+                if (control is NumericUpDown)
                 {
-                    originalNumericUpDown = (NumericUpDown)obj;
+                    originalNumericUpDown = (NumericUpDown)control;
                 }
             }
 
@@ -128,9 +128,9 @@ namespace Retro.CustomControl.Settings
         // NumericUpDown
         private void SetNumVariationToRetroNumericUpDown()
         {
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroNumericUpDown retroNumericUpDown = obj as RetroNumericUpDown;
+                RetroNumericUpDown retroNumericUpDown = control as RetroNumericUpDown;
                 if (retroNumericUpDown != null)
                 {
                     retroNumericUpDown.Value = m_numVariations;
@@ -142,9 +142,9 @@ namespace Retro.CustomControl.Settings
         {
             int value = 0;
 
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroNumericUpDown retroNumericUpDown = obj as RetroNumericUpDown;
+                RetroNumericUpDown retroNumericUpDown = control as RetroNumericUpDown;
                 if (retroNumericUpDown != null)
                 {
                     value = (int)retroNumericUpDown.Value;
@@ -157,9 +157,9 @@ namespace Retro.CustomControl.Settings
         // ChechBox
         private void SetRetroCheckBoxIsSelectedFlag(string name, bool isSelected)
         {
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroCheckBox retroCheckBox = obj as RetroCheckBox;
+                RetroCheckBox retroCheckBox = control as RetroCheckBox;
                 if (retroCheckBox != null && retroCheckBox.Name.Contains(name))
                 {
                     retroCheckBox.IsSelected = isSelected;
@@ -171,9 +171,9 @@ namespace Retro.CustomControl.Settings
         {
             bool isSelected = false;
 
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroCheckBox retroCheckBox = obj as RetroCheckBox;
+                RetroCheckBox retroCheckBox = control as RetroCheckBox;
                 if (retroCheckBox != null && retroCheckBox.Name.Contains(name))
                 {
                     isSelected = retroCheckBox.IsSelected;
