@@ -80,22 +80,22 @@ namespace Retro.CustomControl.Settings
 
             m_mainformDrawing = mainformDrawing;
 
-            m_lblNumberOfVariations.Font = RetroHelper.GetFont(9);
-            m_cbEnableAnime.Font = RetroHelper.GetFont(9);
-            m_cbGameExportOnly.Font = RetroHelper.GetFont(9);
-            m_lblSkin.Font = RetroHelper.GetFont(9);
+            m_lblNumberOfVariations.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_NOfVLabelFontSize);
+            m_cbEnableAnime.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_RetroCheckBoxFontSize);
+            m_cbGameExportOnly.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_RetroCheckBoxFontSize);
+            m_lblSkin.Font = RetroHelper.GetFont(RetroNumbers.s_Setting3_SkinLabelFontSize);
 
-            m_nudNumberOfVariations.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxSkins.Font = RetroHelper.GetSystemDefaultFont(12);
-            m_lbxSkins.Tag = RetroHelper.GetSystemDefaultFont(12);
+            m_nudNumberOfVariations.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting3_NOfVRetroNUDTextFontSize);
+            m_lbxSkins.Font = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting3_SkinRetroListBoxTextFontSize);
+            m_lbxSkins.Tag = RetroHelper.GetSystemDefaultFont(RetroNumbers.s_Setting3_SkinRetroListBoxButtonFontSize);
 
             /* Replace NumericUpDown to RetroNumericUpDown */
             NumericUpDown originalNumericUpDown = null;
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                if (obj is NumericUpDown)
+                if (control is NumericUpDown)
                 {
-                    originalNumericUpDown = (NumericUpDown)obj;
+                    originalNumericUpDown = (NumericUpDown)control;
                 }
             }
 
@@ -103,7 +103,7 @@ namespace Retro.CustomControl.Settings
                 m_mainformDrawing,
                 originalNumericUpDown.Size,
                 originalNumericUpDown.Font,
-                RetroHelper.GetFont(6),
+                RetroHelper.GetFont(RetroNumbers.s_Setting3_NOfVRetroNUDButtonFontSize),
                 originalNumericUpDown.Maximum,
                 originalNumericUpDown.Minimum,
                 originalNumericUpDown.Increment,
@@ -128,9 +128,9 @@ namespace Retro.CustomControl.Settings
         // NumericUpDown
         private void SetNumVariationToRetroNumericUpDown()
         {
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroNumericUpDown retroNumericUpDown = obj as RetroNumericUpDown;
+                RetroNumericUpDown retroNumericUpDown = control as RetroNumericUpDown;
                 if (retroNumericUpDown != null)
                 {
                     retroNumericUpDown.Value = m_numVariations;
@@ -142,9 +142,9 @@ namespace Retro.CustomControl.Settings
         {
             int value = 0;
 
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroNumericUpDown retroNumericUpDown = obj as RetroNumericUpDown;
+                RetroNumericUpDown retroNumericUpDown = control as RetroNumericUpDown;
                 if (retroNumericUpDown != null)
                 {
                     value = (int)retroNumericUpDown.Value;
@@ -157,9 +157,9 @@ namespace Retro.CustomControl.Settings
         // ChechBox
         private void SetRetroCheckBoxIsSelectedFlag(string name, bool isSelected)
         {
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroCheckBox retroCheckBox = obj as RetroCheckBox;
+                RetroCheckBox retroCheckBox = control as RetroCheckBox;
                 if (retroCheckBox != null && retroCheckBox.Name.Contains(name))
                 {
                     retroCheckBox.IsSelected = isSelected;
@@ -171,9 +171,9 @@ namespace Retro.CustomControl.Settings
         {
             bool isSelected = false;
 
-            foreach (Object obj in this.Controls)
+            foreach (Object control in this.Controls)
             {
-                RetroCheckBox retroCheckBox = obj as RetroCheckBox;
+                RetroCheckBox retroCheckBox = control as RetroCheckBox;
                 if (retroCheckBox != null && retroCheckBox.Name.Contains(name))
                 {
                     isSelected = retroCheckBox.IsSelected;
