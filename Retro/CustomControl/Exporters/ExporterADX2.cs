@@ -237,7 +237,7 @@ namespace Retro.CustomControl.Exporters
         {
             // Keeps the browse button square and slightly taller than the path box. A 13 px box
             // gives an 18 x 18 button.
-            int size = m_txtProjectPath.Height + RetroNumbers.s_RetroTextBox_HeightAddjustment;
+            int size = m_txtProjectPath.Height + 5;
             m_btnProject.Size = new Size(size, size);
         }
 

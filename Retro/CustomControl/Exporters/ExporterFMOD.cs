@@ -27,7 +27,7 @@ namespace Retro.CustomControl.Exporters
 
             // SetFont runs first, so this height reflects the text box's final font. A height of
             // 13 gives an 18 by 18 button.
-            m_btnProjectPath.Size = new Size(m_txtProjectPath.Height + RetroNumbers.s_RetroTextBox_HeightAddjustment, m_txtProjectPath.Height + RetroNumbers.s_RetroTextBox_HeightAddjustment);
+            m_btnProjectPath.Size = new Size(m_txtProjectPath.Height + 5, m_txtProjectPath.Height + 5);
 
             Dictionary<string, EventHandler> nameHandlerPairs = new Dictionary<string, EventHandler>();
             nameHandlerPairs.Add(m_btnProjectPath.Name, new EventHandler(m_btnOpenProject_Click));

@@ -45,7 +45,7 @@ namespace Retro.CustomControl.Exporters
 
             // Reads the text box height after SetFont has changed its font, so SetFont must run
             // first. A 14 px high box gives a 19×19 button.
-            m_btnProjectPath.Size = new Size(m_txtProjectPath.Height + Helper.RetroNumbers.s_RetroTextBox_HeightAddjustment, m_txtProjectPath.Height + Helper.RetroNumbers.s_RetroTextBox_HeightAddjustment);
+            m_btnProjectPath.Size = new Size(m_txtProjectPath.Height + 5, m_txtProjectPath.Height + 5);
 
             Dictionary<String, EventHandler> buttonEventHandlers = new Dictionary<String, EventHandler>();
             buttonEventHandlers.Add(m_btnProjectPath.Name, new EventHandler(m_btnProject_Click));

@@ -72,7 +72,7 @@ namespace Retro.CustomControl.Exporters
 
             // Makes the browse button a square 5 pixels taller than the path box. For example, a
             // 14-pixel-high box gives a 19 x 19 button.
-            m_btnProjectPath.Size = new Size(m_txtProjectPath.Height + RetroNumbers.s_RetroTextBox_HeightAddjustment, m_txtProjectPath.Height + RetroNumbers.s_RetroTextBox_HeightAddjustment);
+            m_btnProjectPath.Size = new Size(m_txtProjectPath.Height + 5, m_txtProjectPath.Height + 5);
 
             // Handlers are keyed by the controls' Name values, so each name must be unique and
             // match the designer name for the handler to be attached.
