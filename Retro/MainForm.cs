@@ -230,7 +230,7 @@ namespace Retro
             {
                 Win32API.Win32_Point topLoc = new Win32API.Win32_Point(Left, Top);
                 Win32API.Win32_Size bitMapSize = new Win32API.Win32_Size(bitmap.Width, bitmap.Height);
-                Win32API.Win32_BLENDCUNCTION blendFunc = new Win32API.Win32_BLENDCUNCTION();
+                Win32API.Win32_BLENDFUNCTION blendFunc = new Win32API.Win32_BLENDFUNCTION();
                 Win32API.Win32_Point srcLoc = new Win32API.Win32_Point(0, 0);
 
 

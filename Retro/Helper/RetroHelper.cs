@@ -1205,7 +1205,7 @@ namespace Retro.Helper
         /// breaks the call.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        public struct Win32_BLENDCUNCTION
+        public struct Win32_BLENDFUNCTION
         {
             public byte BlendOp;
             public byte BlendFlags;
@@ -1243,7 +1243,7 @@ namespace Retro.Helper
         public static extern int DeleteObject(IntPtr hObj);
 
         [DllImport("user32.dll", SetLastError = true)]
-        public static extern int UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref Win32_Point pptDst, ref Win32_Size psize, IntPtr hdcSrc, ref Win32_Point pptSrc, Int32 crKey, ref Win32_BLENDCUNCTION pblend, Int32 dwFlags);
+        public static extern int UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref Win32_Point pptDst, ref Win32_Size psize, IntPtr hdcSrc, ref Win32_Point pptSrc, Int32 crKey, ref Win32_BLENDFUNCTION pblend, Int32 dwFlags);
 
         [DllImport("gdi32.dll", SetLastError = true)]
         public static extern IntPtr ExtCreateRegion(IntPtr lpXform, uint nCount, IntPtr rgnData);
