@@ -111,7 +111,7 @@ namespace Retro.CustomControl
                 // Stored positions may come from a file. The thumb takes the step whose band holds
                 // the stored centre, and each edge the nearest step centre, because the range
                 // manager finds its edges in the list by exact equality.
-                m_valueDataManager.GetCurrentStep(data.SliderPosData.CenterPos);
+                m_valueDataManager.SetCurrentStepFromPosition(data.SliderPosData.CenterPos);
                 left  = positions.OrderBy(p => Math.Abs(p - data.SliderPosData.LeftPos)).First();
                 right = positions.OrderBy(p => Math.Abs(p - data.SliderPosData.RightPos)).First();
             }
@@ -208,7 +208,7 @@ namespace Retro.CustomControl
         private void MoveThumbTo(int x)
         {
             int beforeStep = m_valueDataManager.CurrentStep;
-            m_valueDataManager.GetCurrentStep(Math.Max(0.0f, Math.Min(1.0f, (float)(x - TrackArea.X) / TrackArea.Width)));
+            m_valueDataManager.SetCurrentStepFromPosition(Math.Max(0.0f, Math.Min(1.0f, (float)(x - TrackArea.X) / TrackArea.Width)));
 
             if (m_valueDataManager.CurrentStep != beforeStep)
             {

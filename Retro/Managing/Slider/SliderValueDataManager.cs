@@ -69,7 +69,7 @@ namespace Retro.Managing.Slider
 		/// <summary>
 		/// 引数に与えられたスライダーの位置情報を元に、ステップ数の更新を行う。
 		/// </summary>
-		public void GetCurrentStep(float sliderPosPer)
+		public void SetCurrentStepFromPosition(float sliderPosPer)
 		{
 			foreach (var v in m_valueDataList)
 			{
